@@ -133,14 +133,6 @@ public partial class DrameVo
 		get { return _BaudRate; }
 	}
 
-	// Konstruktor von DrameVo(...)
-	public DrameVo() 
-	{
-		kzInterfaceOpen = false;
-		_LastError = 0;
-		return; 
-	}
-
 	// Liefert die letztens aufgetretenen Fehlerinformationen
 	public int GetLastError()
 	{

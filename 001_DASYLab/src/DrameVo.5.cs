@@ -1,5 +1,4 @@
 using System;
-using TORREROTcpLib;
 
 public partial class DrameVo
 {
@@ -67,8 +66,20 @@ public partial class DrameVo
         return "";
     }
 
+    public static string ExternalPowerStateToString(int State)
+    {
+        switch (_Language) {
+            case 1:
+                return ExternalPowerStateToStringDE(State);
+            case 2:
+                return ExternalPowerStateToStringEN(State);
+            default:
+                return "";
+        }
+    }
+
     /// <summary>
-    /// Unknown states give "". The text is English only and does not depend on _Language.
+    /// Unknown states give "".
     /// </summary>
     private static string ExternalPowerStateToStringEN(int State)
     {
@@ -117,6 +128,18 @@ public partial class DrameVo
                 break;
         }
         return TriggerConditionToString(Condition);
+    }
+
+    public static string CalcMethodToString(int Method)
+    {
+        switch (_Language) {
+            case 1:
+                return CalcMethodToStringDE(Method);
+            case 2:
+                return CalcMethodToStringEN(Method);
+            default:
+                return "";
+        }
     }
 
     private static string CalcMethodToStringEN(int Method)
@@ -188,6 +211,18 @@ public partial class DrameVo
         return "";
     }
 
+    public static string CanFormatToString(int Format)
+    {
+        switch (_Language) {
+            case 1:
+                return CanFormatToStringDE(Format);
+            case 2:
+                return CanFormatToStringEN(Format);
+            default:
+                return "";
+        }
+    }
+
     private static string CanFormatToStringEN(int Format)
     {
         switch (Format) {
@@ -209,6 +244,18 @@ public partial class DrameVo
         return "";
     }
 
+    public static string CanFilterToString(int Type)
+    {
+        switch (_Language) {
+            case 1:
+                return CanFilterToStringDE(Type);
+            case 2:
+                return CanFilterToStringEN(Type);
+            default:
+                return "";
+        }
+    }
+
     private static string CanFilterToStringEN(int Type)
     {
         switch (Type) {
@@ -224,6 +271,18 @@ public partial class DrameVo
         return "";
     }
 
+    public static string CanCalculationToString(int Type)
+    {
+        switch (_Language) {
+            case 1:
+                return CanCalculationToStringDE(Type);
+            case 2:
+                return CanCalculationToStringEN(Type);
+            default:
+                return "";
+        }
+    }
+
     private static string CanCalculationToStringEN(int Type)
     {
         switch (Type) {
@@ -233,6 +292,18 @@ public partial class DrameVo
                 return "OFS./FACTOR";
         }
         return "";
+    }
+
+    public static string DioOutModeToString(int Mode)
+    {
+        switch (_Language) {
+            case 1:
+                return DioOutModeToStringDE(Mode);
+            case 2:
+                return DioOutModeToStringEN(Mode);
+            default:
+                return "";
+        }
     }
 
     private static string DioOutModeToStringEN(int Mode)

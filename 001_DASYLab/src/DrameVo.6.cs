@@ -1,5 +1,4 @@
 using System;
-using CHTTcpLib;
 
 public partial class DrameVo
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using TORREROTcpLib;
 using System.IO.Ports;
 
 public partial class DrameVo
@@ -128,6 +127,7 @@ public partial class DrameVo
     #region Transfer interface definitions
     public enum HTCL_TYP_INTERFACE : int
     {
+        HTCL_TYP_NONE = -1,
         USB = 0,
         RS232 = 1,
         RS485,

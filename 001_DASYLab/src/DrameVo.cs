@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using TORREROTcpLib;
 
 public partial class DrameVo
 {
@@ -13,6 +12,13 @@ public partial class DrameVo
     public const int MAX_FRQ_PER_DEV		=	16	;
     public const int MAX_TRIGGER            =   6   ;
 
+    private const int  HT_ERR_LIB_HTComLib_NO_ERROR         = 0;
+    private const uint HT_ERR_DevIdx_OUT_OF_RANGE           = 0xE0000002;
+    private const uint HT_ERR_DEV_PARREQ_VALUE_TOO_SMALL    = 0xE00000B1;
+    private const uint HT_ERR_COMMAND_NECK_STRUCT_INVALID   = 0xE0000283;
+    private const uint HT_ERR_LICENCE_NOT_VALID             = 0xE0000303;
+    private const uint HT_ERR_NOT_POSSIBLE                  = 0xE0000304;
+
     //*************************************************
     private const string HT_RS232LIB    = "HT_RS232Lib.dll";
     private const string HT_RS485LIB    = "HT_RS485Lib.dll";
@@ -23,15 +29,6 @@ public partial class DrameVo
     #endregion
     #region Puplic structs und classes
 
-    public enum HTCL_TYP_INTERFACE
-    {
-        HTCL_TYP_NONE   = -1,
-        HTCL_TYP_RS232  =  0,
-        HTCL_TYP_TCP    =  1,
-        HTCL_TYP_USB    =  2,
-        HTCL_TYP_RS485  =  3,
-        HTCL_TYP_CUSTOM =  4
-    }
     public enum HTCL_Instrument_Flags
     {
         INSTRUMENT_FLAG_RUN         = 0x01,
@@ -86,33 +83,155 @@ public partial class DrameVo
         public  int     SamplInterval;          // US interval
         public  int     StrLen;                 //
 
-        public   List<HTCL_SERIES_STRUCT> seriesOnDevList;
-        public   List<SERIES_STRUCT> seriesOnPcList;
 
-        public List<short> DigOutListFromThisDevice;
-        public DrameVo.CHANNEL ChannelBuffer ;
+        // Wird vom Treiber über "ref DEVICE" gefüllt: Reihenfolge und Typen müssen dem C-Struct entsprechen
+        public  int     kzValid;                // 1 = Gerätedaten gültig
+        public  int     DeviceIndex;
+        public  UInt16  Type;
+        public  UInt16  SubType;
+        public  UInt16  HWVersion;
+        public  byte    Name1, Name2, Name3, Name4, Name5, Name6, Name7, Name8, Name9, Name10, Name11, Name12, Name13, Name14, Name15, Name16;
+        public  byte    Name17, Name18, Name19, Name20, Name21, Name22, Name23, Name24, Name25, Name26, Name27, Name28, Name29, Name30, Name31;
+        public  byte    VersionsNo;             // Major (obere 4 Bit), Minor (untere 4 Bit)
+        public  byte    VersionsLetter;
+        public  int     MaxMem;
+        public  int     ADchannels;
+        public  int     FRQchannels;
+        public  int     DIOchannels;
+        public  int     AAchannels;
+        public  int     SPECchannels;
+        public  int     SizeReceiveBuf;
+        public  int     SizeSendBuf;
+        public  int     USBMin;
+        public  int     RS232Min;
+        public  UInt32  SerialNo;
+        public  UInt32  SpecialFunctionMask;
     }
-    public struct PATRICK_HISTORY_DATA
+    public struct DISPLAY_PAR
     {
-        public int      Status  ;
-        public UInt32   Records ;
-        public int      dp01    ;
-        public int      dp05    ;
-        public int      dp1     ;
-        public int      dp2_5   ;
-        public int      dp5     ;
-        public int      dp10    ;
-        public int      dp25    ;
-        public int      dp50    ;
-        public int      dp100   ;
-        public int      dp250   ;
-        public int      dp500   ;
-        public int      dp1000  ;
-        public int      dp5000  ;
-        public double   TempAir ;
-        public double   RFeuchtigkeit;
-        public double   TempProbe;
-    };
+        public  UInt64[]    ChannelBitsDev;
+        public  byte[,]     ChannelPosition;
+        public  byte[,]     Color;
+        public  byte[,]     Symbols;
+        public  float[,]    ScalingMinDev;
+        public  float[,]    ScalingMaxDev;
+        public  byte[]      xChannel;
+        public  byte        Contrast;
+        public  int         Mode;
+        public  byte        NumberDisplays;
+        public  byte        NumberListElements;
+        public  byte        PositionMode;
+        public  short       Rate;
+        public  bool        kzRotation;
+        public  bool        kzUseColors;
+        public  bool        kzUseSymbols;
+
+        public DISPLAY_PAR()
+        {
+            ChannelBitsDev  = new UInt64[MAX_DEVICES];
+            ChannelPosition = new byte[MAX_DEVICES, MAX_CHN_PER_DEV];
+            Color           = new byte[MAX_DEVICES, MAX_CHN_PER_DEV];
+            Symbols         = new byte[MAX_DEVICES, MAX_CHN_PER_DEV];
+            ScalingMinDev   = new float[MAX_DEVICES, MAX_CHN_PER_DEV];
+            ScalingMaxDev   = new float[MAX_DEVICES, MAX_CHN_PER_DEV];
+            xChannel        = new byte[MAX_DEVICES];
+        }
+    }
+    public struct MEMORY_PAR
+    {
+        public  UInt64[]    ChannelBits;
+        public  UInt64[]    ChannelBitsSlowRate;
+        public  UInt16[,]   ChannelFactorRate2;
+        public  UInt16[]    FactorRate2;
+        public  UInt32      MemoryTimeSec;
+        public  int         Mode;
+        public  UInt16      Pretrigger;
+        public  UInt32      ScanRate100µs;
+        public  short       TriggerLink;
+        public  byte[]      TriggerMode;
+        public  short[]     TriggerChannel;
+        public  byte[]      TriggerCondition;
+        public  float[]     TriggerValue;
+        public  UInt32[]    TriggerTime;
+
+        public MEMORY_PAR()
+        {
+            ChannelBits         = new UInt64[MAX_DEVICES];
+            ChannelBitsSlowRate = new UInt64[MAX_DEVICES];
+            ChannelFactorRate2  = new UInt16[MAX_DEVICES, MAX_CHN_PER_DEV];
+            FactorRate2         = new UInt16[MAX_DEVICES];
+            TriggerMode         = new byte[MAX_TRIGGER];
+            TriggerChannel      = new short[MAX_TRIGGER];
+            TriggerCondition    = new byte[MAX_TRIGGER];
+            TriggerValue        = new float[MAX_TRIGGER];
+            TriggerTime         = new UInt32[MAX_TRIGGER];
+        }
+    }
+    public struct DEVICE_PAR
+    {
+        public  byte[]      Language;
+        public  bool[]      IsdsFlag;
+        public  byte[]      IsdsUnit;
+        public  UInt16[]    HWFilterMode;
+        public  bool[,]     CanActivFlag;
+        public  bool[,]     CanTerminationFlag;
+        public  bool[]      CanPowerFlag;
+        public  UInt16[,]   CanBaudRate;
+        public  UInt16[]    RS232BaudRate;
+        public  UInt16[,]   AD_HW_Filter;
+        public  UInt16[,]   AD_SW_Filter;
+        public  UInt16[,]   FRQ_MinFilter;
+        public  UInt16[,]   FRQ_GateTime;
+        public  string[]    Company;
+        public  byte[]      PaperFormat;
+        public  byte[]      PrinterControl;
+        public  byte[]      PrinterType;
+        public  bool[]      LoggerFlag;
+        public  bool[]      HYDROrunFlag;
+        public  UInt32[]    TcpAddress;
+        public  UInt32[]    GatewayAddress;
+        public  UInt32[]    SubnetMask;
+        public  string[]    TcpPassword;
+        public  string[]    TcpStationName;
+
+        public DEVICE_PAR()
+        {
+            Language            = new byte[MAX_DEVICES];
+            IsdsFlag            = new bool[MAX_DEVICES];
+            IsdsUnit            = new byte[MAX_DEVICES];
+            HWFilterMode        = new UInt16[MAX_DEVICES];
+            CanActivFlag        = new bool[MAX_DEVICES, 2];
+            CanTerminationFlag  = new bool[MAX_DEVICES, 2];
+            CanPowerFlag        = new bool[MAX_DEVICES];
+            CanBaudRate         = new UInt16[MAX_DEVICES, 2];
+            RS232BaudRate       = new UInt16[MAX_DEVICES];
+            AD_HW_Filter        = new UInt16[MAX_DEVICES, MAX_AD_PER_DEV];
+            AD_SW_Filter        = new UInt16[MAX_DEVICES, MAX_AD_PER_DEV];
+            FRQ_MinFilter       = new UInt16[MAX_DEVICES, MAX_FRQ_PER_DEV];
+            FRQ_GateTime        = new UInt16[MAX_DEVICES, MAX_FRQ_PER_DEV];
+            Company             = new string[MAX_DEVICES];
+            PaperFormat         = new byte[MAX_DEVICES];
+            PrinterControl      = new byte[MAX_DEVICES];
+            PrinterType         = new byte[MAX_DEVICES];
+            LoggerFlag          = new bool[MAX_DEVICES];
+            HYDROrunFlag        = new bool[MAX_DEVICES];
+            TcpAddress          = new UInt32[MAX_DEVICES];
+            GatewayAddress      = new UInt32[MAX_DEVICES];
+            SubnetMask          = new UInt32[MAX_DEVICES];
+            TcpPassword         = new string[MAX_DEVICES];
+            TcpStationName      = new string[MAX_DEVICES];
+        }
+    }
+    private enum ErrorCode : uint
+    {
+        None            = 0,
+        Not_Initialized = 0xE0000003,
+        Copro_Failed    = 0xE0000041,
+        Parameter       = 0xE0000042,
+        Copro_Timeout   = 0xE0000045,
+        ChannelName     = 0xE0000101,
+        Missing_OEM     = 0xE0000303
+    }
     public struct CHANNEL
         {
         public  short       r_devIdx            ;
@@ -1480,10 +1599,12 @@ public partial class DrameVo
     private DEVICE[]            _Device;
     private int                 _DeviceCounter;
     private int                 _DebugMask;
-    private TORREROTcpLib           cTcp;
+    private CHTTcpLib               cTcp;
     private int                 _LastError;
     private bool                _LicenseFlag;
     private int                 _NumberCanCommands;
+    // 1 = Deutsch, 2 = English: folgt der UI-Kultur des Aufrufers
+    private static int          _Language => System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "de" ? 1 : 2;
 
     #endregion
     #region Konstruktoren und Destruktoren
@@ -1499,7 +1620,7 @@ public partial class DrameVo
         _IpAdress           = "0.0.0.0";
         _LastError          = 0;                                            // Die letzte Fehlercode, welchen eine CHTC - Produktfunktion hierzur
                                                                             // Verfuegung gestellt hat
-        cTcp                = new TORREROTcpLib();
+        cTcp                = new CHTTcpLib();
         _LicenseFlag        = false;
         _NumberCanCommands  = 0;
     }
@@ -1507,8 +1628,7 @@ public partial class DrameVo
     #if (!WindowsCE)
     ~DrameVo()
     {
-        cTcp.ShutDown();
-        cTcp.CloseConnection();
+        cTcp.Disconnect();
         cTcp = null;
     }
     #endif

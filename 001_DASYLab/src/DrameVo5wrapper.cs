@@ -1091,4 +1091,182 @@ public partial class DrameVo {
         _LastError = error;
         return error;
     }
+
+    public Int32 GetDeviceLoggerMode(short DevIdx) {
+        Int32 error = 0;
+        error = HT_DeviceLib_GetDeviceLoggerMode(DevIdx);
+        _LastError = error;
+        return error;
+    }
+
+    public Int32 GetDeviceHYDROrunMode(short DevIdx) {
+        Int32 error = 0;
+        error = HT_DeviceLib_GetDeviceHYDROrunMode(DevIdx);
+        _LastError = error;
+        return error;
+    }
+
+    public Int32 GetDeviceISDSUnit(short DevIdx) {
+        Int32 error = 0;
+        error = HT_DeviceLib_GetDeviceISDSUnit(DevIdx);
+        _LastError = error;
+        return error;
+    }
+
+    public Int32 GetDeviceAD_HW_FilterMode(short DevIdx) {
+        Int32 error = 0;
+        error = HT_DeviceLib_GetDeviceAD_HW_FilterMode(DevIdx);
+        _LastError = error;
+        return error;
+    }
+
+    public Int32 GetDeviceCanFlag(short DevIdx, short BusIdx) {
+        Int32 error = 0;
+        error = HT_DeviceLib_GetDeviceCanFlag(DevIdx, BusIdx);
+        _LastError = error;
+        return error;
+    }
+
+    public Int32 GetDeviceCanBusTerminationFlag(short DevIdx, short BusIdx) {
+        Int32 error = 0;
+        error = HT_DeviceLib_GetDeviceCanBusTerminationFlag(DevIdx, BusIdx);
+        _LastError = error;
+        return error;
+    }
+
+    public Int32 GetDeviceCanPowerFlag(short DevIdx) {
+        Int32 error = 0;
+        error = HT_DeviceLib_GetDeviceCanPowerFlag(DevIdx);
+        _LastError = error;
+        return error;
+    }
+
+    public Int32 GetDeviceCanBaudrateEx(short DevIdx, short BusIdx) {
+        Int32 error = 0;
+        error = HT_DeviceLib_GetDeviceCanBaudrate(DevIdx, BusIdx);
+        _LastError = error;
+        return error;
+    }
+
+    public Int32 GetDeviceRS232Baudrate(short DevIdx) {
+        Int32 error = 0;
+        error = HT_DeviceLib_GetDeviceRS232Baudrate(DevIdx);
+        _LastError = error;
+        return error;
+    }
+
+    public Int32 GetDeviceAD_HW_Filter(short DevIdx, short ChnIdx) {
+        Int32 error = 0;
+        error = HT_DeviceLib_GetDeviceAD_HW_Filter(DevIdx, ChnIdx);
+        _LastError = error;
+        return error;
+    }
+
+    public Int32 GetDeviceAD_SW_Filter(short DevIdx, short ChnIdx) {
+        Int32 error = 0;
+        error = HT_DeviceLib_GetDeviceAD_SW_Filter(DevIdx, ChnIdx);
+        _LastError = error;
+        return error;
+    }
+
+    public Int32 GetDeviceFRQ_MinFilter(short DevIdx, short ChnIdx) {
+        Int32 error = 0;
+        error = HT_DeviceLib_GetDeviceFRQ_MinFilter(DevIdx, ChnIdx);
+        _LastError = error;
+        return error;
+    }
+
+    public Int32 GetDeviceFRQ_GateTime(short DevIdx, short ChnIdx) {
+        Int32 error = 0;
+        error = HT_DeviceLib_GetDeviceFRQ_GateTime(DevIdx, ChnIdx);
+        _LastError = error;
+        return error;
+    }
+
+    public Int32 GetDevicePaperFormat(short DevIdx) {
+        Int32 error = 0;
+        error = HT_DeviceLib_GetDevicePaperFormat(DevIdx);
+        _LastError = error;
+        return error;
+    }
+
+    public Int32 GetDevicePrinterControl(short DevIdx) {
+        Int32 error = 0;
+        error = HT_DeviceLib_GetDevicePrinterControl(DevIdx);
+        _LastError = error;
+        return error;
+    }
+
+    public Int32 GetDevicePrinterType(short DevIdx) {
+        Int32 error = 0;
+        error = HT_DeviceLib_GetDevicePrinterType(DevIdx);
+        _LastError = error;
+        return error;
+    }
+
+    public Int32 GetDeviceTcpAddress(short DevIdx) {
+        Int32 error = 0;
+        error = HT_DeviceLib_GetDeviceTcpAddress(DevIdx);
+        _LastError = error;
+        return error;
+    }
+
+    public Int32 GetDeviceGatewayAddress(short DevIdx) {
+        Int32 error = 0;
+        error = HT_DeviceLib_GetDeviceGatewayAddress(DevIdx);
+        _LastError = error;
+        return error;
+    }
+
+    public Int32 GetDeviceSubnetMask(short DevIdx) {
+        Int32 error = 0;
+        error = HT_DeviceLib_GetDeviceSubnetMask(DevIdx);
+        _LastError = error;
+        return error;
+    }
+
+    public unsafe String GetDeviceCompanyName(short DevIdx) {
+        Int32 error = 0;
+        byte[] text = new byte[52];
+        fixed (byte* point = text) {
+            error = HT_DeviceLib_GetDeviceCompanyName(DevIdx, point);
+        }
+        _LastError = error;
+        return TextUpToNul(text);
+    }
+
+    public unsafe String GetDeviceTcpPassword(short DevIdx) {
+        Int32 error = 0;
+        byte[] text = new byte[16];
+        fixed (byte* point = text) {
+            error = HT_DeviceLib_GetDeviceTcpPassword(DevIdx, point);
+        }
+        _LastError = error;
+        return TextUpToNul(text);
+    }
+
+    public unsafe String GetDeviceTcpStationName(short DevIdx) {
+        Int32 error = 0;
+        byte[] text = new byte[16];
+        fixed (byte* point = text) {
+            error = HT_DeviceLib_GetDeviceTcpStationName(DevIdx, point);
+        }
+        _LastError = error;
+        return TextUpToNul(text);
+    }
+
+    // Liefert den Text eines Treiber-Puffers bis zum ersten '\0'
+    private static String TextUpToNul(byte[] text) {
+        String s = Encoding.GetEncoding(0).GetString(text);
+        int j = s.IndexOf('\0');
+        return j >= 0 ? s.Substring(0, j) : s;
+    }
+
+    // Wandelt "dd.MM.yyyy HH:mm" in den Sekundenzähler des Geräts
+    public unsafe UInt32 TimeToSecCounter(string Time) {
+        char[] cTime = (Time + '\0').ToCharArray();
+        fixed (char* p = cTime) {
+            return HT_DeviceLib_TimeToSecCounter(p);
+        }
+    }
 }

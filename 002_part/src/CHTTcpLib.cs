@@ -509,6 +509,12 @@ public class CHTTcpLib
 
 	#endregion
 	
+	// Codepage 437 (Befehle, Passwort) gibt es unter .NET erst mit dem CodePages-Provider
+	static CHTTcpLib()
+	{
+		Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+	}
+
 
 	public long _ThreadSynchronisation()
 	{

@@ -1,8 +1,5 @@
 using System;
-using CHTTcpLib;
 
-namespace DrameVo
-{
 	public partial class DrameVo
     {
 
@@ -722,4 +719,3 @@ namespace DrameVo
         }
 
     }
-}

@@ -1,7 +1,5 @@
 using System;
 
-namespace DrameVo
-{
     public partial class DrameVo
     {
         /// <summary>
@@ -717,4 +715,3 @@ namespace DrameVo
             }
         }
     }
-}

@@ -1,7 +1,5 @@
 using System;
 
-namespace DASYLab.Devices
-{
 	public partial class DrameVo
 	{
 
@@ -816,4 +814,3 @@ namespace DASYLab.Devices
 		}
 
 	}
-}

@@ -1,7 +1,5 @@
 using System;
 
-namespace DASYLab.Devices
-{
 	public partial class DrameVo
 	{
 
@@ -1007,4 +1005,3 @@ namespace DASYLab.Devices
 		}
 	}
 
-}
