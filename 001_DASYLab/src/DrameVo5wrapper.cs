@@ -822,7 +822,7 @@ public partial class DrameVo {
 
     /// <summary>
     /// The bus count is returned. FillDeviceStructWithParameter reads the second CAN baud rate only
-    /// when this is at least 1.
+    /// when this is at least 2.
     /// </summary>
     public Int32 GetDeviceSupportedCanBusNumber(short DevIdx) {
         Int32 error = 0;
@@ -956,11 +956,11 @@ public partial class DrameVo {
         if (GetDeviceCanPowerFlag(DevIdx) == 1) { Dev.CanPowerFlag[DevIdx] = true; }
         else { Dev.CanPowerFlag[DevIdx] = false; }
         // Bus 0's baud rate is always read. Bus 1 is read only when the device reports at least
-        // one supported bus, and otherwise its slot keeps its earlier value.
+        // two supported buses, and otherwise its slot keeps its earlier value.
         error = GetDeviceCanBaudrateEx(DevIdx, 0);
         if (error < 0) { return error; }
         Dev.CanBaudRate[DevIdx, 0] = (ushort)error;
-        if (GetDeviceSupportedCanBusNumber(DevIdx) >= 1) {
+        if (GetDeviceSupportedCanBusNumber(DevIdx) >= 2) {
             error = GetDeviceCanBaudrateEx(DevIdx, 1);
             if (error < 0) { return error; }
             Dev.CanBaudRate[DevIdx, 1] = (ushort)error;
