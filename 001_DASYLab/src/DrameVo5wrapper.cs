@@ -341,10 +341,7 @@ public partial class DrameVo {
         }
         {
             String Note2;
-            Encoding enc = Encoding.GetEncoding(0);
-            // The whole buffer is decoded without cutting at the first NUL, so a short note comes
-            // back with trailing '\0' characters. GetMemoryFilename trims them instead.
-            Note2 = enc.GetString(note);
+            Note2 = TextUpToNul(note);
             _LastError = error;
             return Note2;
         }
