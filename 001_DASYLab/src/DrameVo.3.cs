@@ -1040,7 +1040,7 @@ public partial class DrameVo {
 		char [] pVar;
 		if ( Variable.Length > 0 )
 		{
-			pVar = Variable.ToCharArray();
+			pVar = (Variable + "\0").ToCharArray();
 		}
 		else
 		{
@@ -1048,11 +1048,10 @@ public partial class DrameVo {
 			pVar[0] = '\0';
 		}
 		// The conversion is given Variable.Length, which is 0 for an empty name, so the
-		// 2-character placeholder is passed through unchanged. Unit is passed without a terminator
-		// being added.
+		// 2-character placeholder is passed through unchanged.
 		UnicodeToAscii( ref pVar, Variable.Length);
 
-		char [] pUnit = Unit.ToCharArray();
+		char [] pUnit = (Unit + "\0").ToCharArray();
 		fixed (char *pszVar = pVar, pszUnit = pUnit)
 		{
 			err = HT_DeviceLib_SetChannelVariable( DevIdx, ChnIdx, pszVar, pszUnit );
@@ -1098,7 +1097,7 @@ public partial class DrameVo {
 		err = TestParameter(DevIdx, ChnIdx);
 		if (err != 0)	return err;
 
-		char [] pszUnit = Unit.ToCharArray();
+		char [] pszUnit = (Unit + "\0").ToCharArray();
 		fixed (char *pUnit = pszUnit)
 		{
 			err = HT_DeviceLib_SetChannelUnit( DevIdx, ChnIdx, pUnit);
