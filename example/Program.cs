@@ -1,8 +1,11 @@
 using System;
 
 // The README's example: open USB, detect every instrument, print its identity, close.
+// With an address and password (dotnet run --project example -- 127.0.0.1 <password>) it connects
+// to the instrument there instead, e.g. the TCP stand-in (dotnet run --project stubs/TcpDevice).
 var vo = new DrameVo();
-int count = vo.OpenInterface((short)DrameVo.HTCL_TYP_INTERFACE.USB, 0, 0);
+int count = args.Length > 0 ? vo.OpenInterface(args[0], args.Length > 1 ? args[1] : "")
+                            : vo.OpenInterface((short)DrameVo.HTCL_TYP_INTERFACE.USB, 0, 0);
 if (count <= 0)
 {
     Console.WriteLine("OpenInterface: " + DrameVo.ErrorCodeToString(count));

@@ -918,7 +918,7 @@ public class CHTTcpLib
 		// Workaround received IP Format of HT
 		sIPadr = sIPadr.Replace(".00",".");
 		sIPadr = sIPadr.Replace(".0",".");
-		sIPadr = sIPadr.Replace("..",".0.");
+		while(sIPadr.Contains("..")) sIPadr = sIPadr.Replace("..",".0.");
 
 		// create new socket for tcpip connection
     	sock = new Socket(AddressFamily.InterNetwork,SocketType.Stream,ProtocolType.Tcp);

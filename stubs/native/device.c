@@ -255,8 +255,8 @@ static int detect(short DevIdx, DEVICE *p, int light)
 
 API int HT_DeviceLib_DetectInstrument(short DevIdx, DEVICE *p, uint8_t *pBuf, short len)
 {
-    (void)pBuf; (void)len;
-    return detect(DevIdx, p, 0);
+    int err = len > 0 ? stub_tcp_identity(DevIdx, pBuf, len) : 0;   /* over TCP: the "V" answer */
+    return err ? err : detect(DevIdx, p, 0);
 }
 
 API int HT_DeviceLib_DetectInstrumentLight(short DevIdx, DEVICE *p, uint8_t *pBuf, short len)

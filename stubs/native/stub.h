@@ -85,4 +85,8 @@ void stub_from_utf16(char *dst, int size, const uint16_t *src);
 /* 8-bit text into a caller's buffer of size bytes, NUL-terminated */
 void stub_copy(uint8_t *dst, int size, const char *src);
 
+/* TCP (tcp.c): the identity of DevIdx's instrument from its "V" answer (buf[0] = 0x10, the payload
+   from buf[1], len = payload + 2); 0 or an error code */
+int stub_tcp_identity(short DevIdx, const uint8_t *buf, short len);
+
 #endif
