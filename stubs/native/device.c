@@ -169,8 +169,8 @@ API int HT_DeviceLib_SetDebugMask(int Mask) { (void)Mask; return 0; }
 API int HT_DeviceLib_SetInterface(short Interface)
 {
     if (Interface < IF_RS232 || Interface > IF_TCP) return ERR_INVALID_PARAMETER;
-    /* TCP has no open call of its own here: choosing it starts the TCP slot afresh */
-    if (Interface == IF_TCP && g_iface != IF_TCP) open_bus(IF_TCP);
+    /* TCP has no open call of its own here: choosing it (anew or after a release) starts the TCP slot afresh */
+    if (Interface == IF_TCP && (g_iface != IF_TCP || g_count == 0)) open_bus(IF_TCP);
     g_iface = Interface;
     return 0;
 }

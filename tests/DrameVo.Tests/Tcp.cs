@@ -33,3 +33,38 @@ sealed class Tcp : IDisposable
         Device.Stop();
     }
 }
+
+// A caller's own CHTTcpLib connected to a fresh TCP instrument stand-in on 127.0.0.1, the driver
+// told to work over TCP (as DrameVo.OpenInterface tells it) and the instrument detected through the
+// driver, as DrameVo.DetectInstrument does it; Dispose disconnects and stops the stand-in.
+sealed class TcpLink : IDisposable
+{
+    public readonly TcpInstrument Device = new();
+    public readonly CHTTcpLib Lib = new();
+
+    public TcpLink(Action<TcpInstrument> setup = null)
+    {
+        setup?.Invoke(Device);
+        Device.Start();
+        Assert.Equal(0, DrameVo.HT_DeviceLib_SetInterface(3));
+        Assert.Equal(1, Lib.Connect("127.0.0.1", "pw"));
+        byte[] v = { (byte)'V' };
+        long n = Lib.SendAndWaitOnAnswer(ref v, 1, 5000);
+        byte[] answer = new byte[4000];
+        Lib.GetReceiveBuffer(ref answer, (short)n);
+        var dev = new DrameVo.DEVICE();
+        unsafe
+        {
+            fixed (byte* p = answer)
+                Assert.Equal(0, DrameVo.HT_DeviceLib_DetectInstrument(0, ref dev, p, (short)n));
+        }
+        Lib.SetDeviceType(dev.Type);
+        Lib.DetectAllChannels(0);
+    }
+
+    public void Dispose()
+    {
+        Lib.Disconnect();
+        Device.Stop();
+    }
+}
