@@ -20,12 +20,12 @@ static const instrument_t bus[2] = {
       .version_no = 0x23, .version_letter = 'b', .maxmem = 500000,
       .ad = 8, .frq = 2, .dio = 4, .aa = 2, .can = 4, .spec = 0,
       .rbuf = 4096, .sbuf = 1024, .usbmin = 1, .rsmin = 10, .serial = 10001, .special = 0x80,
-      .power_state_supported = 1, .battery = 87, .ext_power = 1, .company = "Sample Metering Ltd" },
+      .power_state_supported = 1, .battery = 87, .ext_power = 1 },
     { .type = 0x2025, .subtype = 0, .hwversion = 1, .name = "SIM Handheld B",
       .version_no = 0x15, .version_letter = 0, .maxmem = 100000,
       .ad = 4, .frq = 1, .dio = 2, .aa = 0, .can = 0, .spec = 1,
       .rbuf = 2048, .sbuf = 512, .usbmin = 5, .rsmin = 20, .serial = 20002, .special = 0,
-      .power_state_supported = 0, .company = "Sample Metering Ltd" },
+      .power_state_supported = 0 },
 };
 
 /* C# DrameVo.DEVICE, field by field */

@@ -54,7 +54,6 @@ typedef struct {
     int32_t  rbuf, sbuf, usbmin, rsmin;
     uint32_t serial, special;
     int32_t  power_state_supported, battery, ext_power;
-    char     company[52];
     int32_t  valid;         /* identity known (always for the bus, after "V" for TCP) */
     int      n_online;
     online_chn_t online[MAX_CHN];

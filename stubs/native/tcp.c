@@ -4,6 +4,7 @@
  * of stubs/TcpDevice/TcpInstrument.Device.cs. Not the vendor's driver.
  */
 #include "stub.h"
+#include "devicepar.h"
 
 #define ERR_FUNCTION_REJECTED   ((int32_t)0xE0000044)
 #define ERR_DATA_FORMAT_ANSWER  ((int32_t)0xE000004E)
@@ -85,12 +86,12 @@ API int HT_DeviceLib_SetDevSerialNumber(short DevIdx, int32_t SerialNumber)
     return 0;
 }
 
-/* The whole "PCR" answer, without its length */
+/* The whole "PCR" answer, without its length: the company that GetDeviceCompanyName reads */
 API int HT_DeviceLib_SetDevCompany(short DevIdx, uint8_t *pBuf)
 {
-    instrument_t *d = stub_dev(DevIdx);
-    if (!d) return ERR_INVALID_DEVINDEX;
-    stub_copy((uint8_t *)d->company, sizeof d->company, (const char *)pBuf + 1);
+    devpar_t *s = devpar_state(DevIdx);
+    if (!s) return ERR_INVALID_DEVINDEX;
+    stub_copy((uint8_t *)s->company, sizeof s->company, (const char *)pBuf + 1);
     return 0;
 }
 

@@ -23,6 +23,7 @@ public class TcpTests
         Assert.Equal("SIM Net Logger C", vo.GetDeviceName(0));
         Assert.Equal("3.1c", vo.GetDeviceVersion(0));
         Assert.Equal(3149909u, vo.GetDeviceSerialNumber(0));
+        Assert.Equal("Sample Networks GmbH", vo.GetDeviceCompanyName(0));
         Assert.Equal(new[] { 6, 2, 2, 1, 1 }, new[] { vo.GetDeviceAD(0), vo.GetDeviceFRQ(0), vo.GetDeviceDIO(0), vo.GetDeviceAA(0), vo.GetDeviceSPEC(0) });
         Assert.Equal(1, vo.IfDeviceSupportSendPowerState(0));
         // over TCP the light detection is the full one
