@@ -1100,7 +1100,10 @@ public class CHTTcpLib
 			StopOnlineMode(0);
 
 		if( kzMeasuringAktiv )
+		{
+			kzLibFunctionActive = false;	// StopMeasuring takes the lock itself
 			StopMeasuring();
+		}
 
 		// close communication to device
 	    try
