@@ -2130,7 +2130,7 @@ public class CHTTcpLib
 
 			    // get filename
 			    char[] chBuffer = new char[256];
-			    chBuffer = FileName.ToCharArray(0,FileName.Length);
+			    chBuffer = (FileName+"\0").ToCharArray(0,FileName.Length+1);
 				
 				fixed( char* p = chBuffer)
 				{
@@ -2199,7 +2199,7 @@ public class CHTTcpLib
 			if(ret == 0)
 			{
 				char[] chBuffer = new char[256];
-				chBuffer = FileName.ToCharArray(0,FileName.Length);
+				chBuffer = (FileName+"\0").ToCharArray(0,FileName.Length+1);
 
 				fixed( char* p = chBuffer)
 				{
