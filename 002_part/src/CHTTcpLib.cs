@@ -2133,7 +2133,7 @@ public class CHTTcpLib
 
 			    // get filename
 			    char[] chBuffer = new char[256];
-			    chBuffer = FileName.ToCharArray(0,FileName.Length);
+			    chBuffer = (FileName+"\0").ToCharArray(0,FileName.Length+1);
 				
 				fixed( char* p = chBuffer)
 				{
@@ -2202,7 +2202,7 @@ public class CHTTcpLib
 			if(ret == 0)
 			{
 				char[] chBuffer = new char[256];
-				chBuffer = FileName.ToCharArray(0,FileName.Length);
+				chBuffer = (FileName+"\0").ToCharArray(0,FileName.Length+1);
 
 				fixed( char* p = chBuffer)
 				{
