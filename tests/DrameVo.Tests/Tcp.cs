@@ -36,7 +36,7 @@ sealed class Tcp : IDisposable
 
 // A caller's own CHTTcpLib connected to a fresh TCP instrument stand-in on 127.0.0.1, the driver
 // told to work over TCP (as DrameVo.OpenInterface tells it) and the instrument detected through the
-// driver, as DrameVo.DetectInstrument does it; Dispose disconnects and stops the stand-in.
+// driver, as DrameVo.DetectInstrument does it; Dispose disconnects, releases the driver and stops the stand-in.
 sealed class TcpLink : IDisposable
 {
     public readonly TcpInstrument Device = new();
@@ -65,6 +65,7 @@ sealed class TcpLink : IDisposable
     public void Dispose()
     {
         Lib.Disconnect();
+        DrameVo.HT_DeviceLib_Release();
         Device.Stop();
     }
 }
