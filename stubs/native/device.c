@@ -107,6 +107,13 @@ void stub_copy(uint8_t *dst, int size, const char *src)
     dst[size - 1] = 0;
 }
 
+uint32_t stub_le(const uint8_t *p, int n)
+{
+    uint32_t v = 0;
+    while (n--) v = v << 8 | p[n];
+    return v;
+}
+
 /* Every AD and FRQ channel is measured online: "U" in V and "f" in Hz */
 static void default_online(instrument_t *d)
 {

@@ -83,6 +83,8 @@ void *stub_state(short DevIdx, void *base, int size, unsigned *gens, void (*rese
 void stub_from_utf16(char *dst, int size, const uint16_t *src);
 /* 8-bit text into a caller's buffer of size bytes, NUL-terminated */
 void stub_copy(uint8_t *dst, int size, const char *src);
+/* An unsigned little-endian number of n bytes */
+uint32_t stub_le(const uint8_t *p, int n);
 
 /* TCP (tcp.c): the identity of DevIdx's instrument from its "V" answer (buf[0] = 0x10, the payload
    from buf[1], len = payload + 2); 0 or an error code */

@@ -36,13 +36,6 @@ static const uint8_t *payload(short DevIdx, const uint8_t *buf, short len, int n
     return *err ? NULL : buf + 1;
 }
 
-static uint32_t le(const uint8_t *p, int n)
-{
-    uint32_t v = 0;
-    while (n--) v = v << 8 | p[n];
-    return v;
-}
-
 /* ---- identity ("V", "PGSR", "PCR") ---- */
 
 int stub_tcp_identity(short DevIdx, const uint8_t *buf, short len)
@@ -51,18 +44,18 @@ int stub_tcp_identity(short DevIdx, const uint8_t *buf, short len)
     int err;
     const uint8_t *p = payload(DevIdx, buf, len, 30, &err);
     if (!p) return err;
-    d->type = le(p, 2);
-    d->subtype = le(p + 2, 2);
-    d->hwversion = le(p + 4, 2);
+    d->type = stub_le(p, 2);
+    d->subtype = stub_le(p + 2, 2);
+    d->hwversion = stub_le(p + 4, 2);
     d->version_no = p[6];
     d->version_letter = p[7];
-    d->maxmem = le(p + 8, 4);
+    d->maxmem = stub_le(p + 8, 4);
     d->ad = p[12]; d->frq = p[13]; d->dio = p[14]; d->aa = p[15]; d->can = p[16]; d->spec = p[17];
-    d->rbuf = le(p + 18, 2);
-    d->sbuf = le(p + 20, 2);
+    d->rbuf = stub_le(p + 18, 2);
+    d->sbuf = stub_le(p + 20, 2);
     d->usbmin = p[22];
     d->rsmin = p[23];
-    d->special = le(p + 24, 4);
+    d->special = stub_le(p + 24, 4);
     tcp(DevIdx)->support = p[28];
     d->power_state_supported = (p[28] & SUP_AP) != 0;
     stub_copy((uint8_t *)d->name, sizeof d->name, (const char *)p + 29);

@@ -30,13 +30,6 @@ API int HT_DeviceLib_IfSupportCommand_PGM(short DevIdx) { return has(DevIdx, HT_
 
 /* ---- device parameters (answers: buf[0] = 0x10, the payload from buf[1]) ---- */
 
-static uint32_t le(const uint8_t *p, int n)
-{
-    uint32_t v = 0;
-    while (n--) v = v << 8 | p[n];
-    return v;
-}
-
 /* "Z": the mode is the logger mode */
 API int HT_DeviceLib_AnalyzeAnswerOnCommand_Z(short DevIdx, uint8_t *rBuf)
 {
@@ -60,7 +53,7 @@ API int HT_DeviceLib_AnalyzeAnswerOnCommand_PGR(short DevIdx, uint8_t *rBuf)
     s->rs232_baud = p[4]; s->paper_format = p[5]; s->printer_control = p[6]; s->printer_type = p[7];
     for (i = 0, f = p + 9; i < n; i++, f += 3) {
         s->ad_hw[i] = f[0];
-        s->ad_sw[i] = le(f + 1, 2);
+        s->ad_sw[i] = stub_le(f + 1, 2);
     }
     for (i = 0, f++; i < m; i++, f += 2) {
         s->frq_min[i] = f[0];
@@ -114,9 +107,9 @@ API int HT_DeviceLib_AnalyzeAnswerOnCommand_PGXR(short DevIdx, uint8_t *rBuf)
     devpar_t *s = devpar_state(DevIdx);
     const uint8_t *p = rBuf + 1;
     if (!s) return ERR_INVALID_DEVINDEX;
-    s->tcp_addr = le(p, 4);
-    s->gateway = le(p + 4, 4);
-    s->subnet = le(p + 8, 4);
+    s->tcp_addr = stub_le(p, 4);
+    s->gateway = stub_le(p + 4, 4);
+    s->subnet = stub_le(p + 8, 4);
     memcpy(s->password, p + 12, 16);
     s->password[15] = 0;
     memcpy(s->station, p + 28, 16);
