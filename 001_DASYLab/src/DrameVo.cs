@@ -83,7 +83,6 @@ public partial class DrameVo
         public  int     SamplInterval;          // US interval
         public  int     StrLen;                 //
 
-
         // Wird vom Treiber über "ref DEVICE" gefüllt: Reihenfolge und Typen müssen dem C-Struct entsprechen
         public  int     kzValid;                // 1 = Gerätedaten gültig
         public  int     DeviceIndex;

@@ -1252,14 +1252,14 @@ public partial class DrameVo {
         return TextUpToNul(text);
     }
 
-    // Liefert den Text eines Treiber-Puffers bis zum ersten '\0'
+    // Returns the text of a driver buffer up to the first '\0'
     private static String TextUpToNul(byte[] text) {
         String s = Encoding.GetEncoding(0).GetString(text);
         int j = s.IndexOf('\0');
         return j >= 0 ? s.Substring(0, j) : s;
     }
 
-    // Wandelt "dd.MM.yyyy HH:mm" in den Sekundenzähler des Geräts
+    // Converts "dd.MM.yyyy HH:mm" into the instrument's second counter
     public unsafe UInt32 TimeToSecCounter(string Time) {
         char[] cTime = (Time + '\0').ToCharArray();
         fixed (char* p = cTime) {

@@ -509,10 +509,21 @@ public class CHTTcpLib
 
 	#endregion
 	
-	// Codepage 437 (Befehle, Passwort) gibt es unter .NET erst mit dem CodePages-Provider
+	// Code page 437 (commands, password) needs the CodePages provider on .NET; code page 0,
+	// which decodes the driver's texts, is made the system's ANSI code page instead of UTF-8.
 	static CHTTcpLib()
 	{
 		Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+		Encoding.RegisterProvider(new AnsiCodePageProvider());
+	}
+
+	private class AnsiCodePageProvider : EncodingProvider
+	{
+		public override Encoding GetEncoding(int codepage)
+		{
+			return codepage == 0 ? Encoding.GetEncoding(System.Globalization.CultureInfo.CurrentCulture.TextInfo.ANSICodePage) : null;
+		}
+		public override Encoding GetEncoding(string name) { return null; }
 	}
 
 

@@ -7,14 +7,14 @@ public class ChannelTests
     {
         var vo = Bus.Open();
         Assert.Equal(("U", "V", "AD1"), (vo.GetChannelVariable(0, 0), vo.GetChannelUnit(0, 0), vo.GetChannelName(0, 0)));
-        Assert.Equal(0, vo.SetChannelVariable(0, 3, "T", "degC"));
+        Assert.Equal(0, vo.SetChannelVariable(0, 3, "T", "°C"));
         Assert.Equal(0, vo.SetChannelUnit(1, 4, "rpm"));
-        Assert.Equal(0, vo.SetChannelName(1, 4, "Shaft speed  "));
-        Assert.Equal(("T", "degC", "T"), (vo.GetChannelVariable(0, 3), vo.GetChannelUnit(0, 3), vo.GetChannelNetworkVariable(0, 3)));
-        Assert.Equal(("f", "rpm", "Shaft speed"), (vo.GetChannelVariable(1, 4), vo.GetChannelUnit(1, 4), vo.GetChannelName(1, 4)));
+        Assert.Equal(0, vo.SetChannelName(1, 4, "Drehzahl Öl  "));
+        Assert.Equal(("T", "°C", "T"), (vo.GetChannelVariable(0, 3), vo.GetChannelUnit(0, 3), vo.GetChannelNetworkVariable(0, 3)));
+        Assert.Equal(("f", "rpm", "Drehzahl Öl"), (vo.GetChannelVariable(1, 4), vo.GetChannelUnit(1, 4), vo.GetChannelName(1, 4)));
         // a variable that does not fit: neither text is taken
         Assert.Equal(Bus.Code(0xE0000051), vo.SetChannelVariable(0, 3, "Speed", "m"));
-        Assert.Equal(("T", "degC"), (vo.GetChannelVariable(0, 3), vo.GetChannelUnit(0, 3)));
+        Assert.Equal(("T", "°C"), (vo.GetChannelVariable(0, 3), vo.GetChannelUnit(0, 3)));
     }
 
     [Fact]
