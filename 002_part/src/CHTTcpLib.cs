@@ -2451,7 +2451,6 @@ public class CHTTcpLib
 			{
 				ret = HT_DeviceLib_AnalyzeAnswerOnCommand_PSR( DevIdx, p);
 			}
-	        ret = 0;
 		}              	    
 		kzLibFunctionActive = false;
 		return ret;

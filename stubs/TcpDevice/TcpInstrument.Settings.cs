@@ -57,7 +57,7 @@ public partial class TcpInstrument
     public IPAddress Address = IPAddress.Parse("192.168.0.77"), Gateway = IPAddress.Parse("192.168.0.1"),
                      Subnet = IPAddress.Parse("255.255.255.0");
     public string TcpPassword = "netpw", Station = "NET-LOGGER";
-    public readonly Dictionary<byte, string> LicenseCodes = new() { [1] = "MWF-7F3A-11C2", [2] = "CAN-90DE-4B17" };
+    public readonly Dictionary<byte, string> LicenseCodes = new() { [1] = "MWF licence", [2] = "CAN licence" };
     public byte BlockableFunctions = 0x1F;
     public uint BlockedFunctions = 0x05;
     public string BlockPassword = "lock42";

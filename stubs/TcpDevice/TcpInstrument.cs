@@ -1,7 +1,8 @@
 // Stand-in for ONE measuring instrument on the network (not a real instrument): it listens on
 // port 4000 and speaks the protocol CHTTcpLib expects, answering from its own state.
 //
-// Wire: first the raw line "PASSWORD <pw>" ending in NUL, answered at once with the raw bytes "OK".
+// Wire: first the raw line "PASSWORD <pw>" ending in NUL, answered at once with the raw bytes "OK"
+// for its own password (TcpPassword); any other gets "?,63" and the session ends.
 // Then frames both ways: 0x10, payload (each 0x10 doubled), BCC, 0x10 0x03; BCC = XOR of the
 // payload bytes other than 0x10, sent twice when it is 0x10. Every command gets exactly one framed
 // answer in one write, at once, except the ones the client sends without waiting (its handler
@@ -88,13 +89,20 @@ public partial class TcpInstrument
         }
         catch (SocketException) { }     // Stop
         catch (ObjectDisposedException) { }
+        catch (InvalidOperationException) { }   // Stop while a client was connected
     }
 
     void Serve(NetworkStream s)
     {
         int b;
-        while ((b = s.ReadByte()) > 0) { }  // the password line
+        var line = new List<byte>();
+        while ((b = s.ReadByte()) > 0) line.Add((byte)b);  // the password line
         if (b < 0) return;
+        if (Encoding.Latin1.GetString(line.ToArray()) != "PASSWORD " + TcpPassword)
+        {
+            s.Write("?,63"u8);
+            return;
+        }
         s.Write("OK"u8);
         byte[] cmd;
         while ((cmd = ReadFrame(s)) != null)

@@ -122,15 +122,14 @@ API int HT_DeviceLib_AnalyzeCommand_MQnr(short DevIdx, short MemIdx, uint8_t *pB
     int err;
     const uint8_t *p = answer(pBuf, len, 1, &err);
     if (!stub_dev(DevIdx)) return ERR_INVALID_DEVINDEX;
-    g_series.mem = -1;
-    if (!p) return err;
+    if (!p) return err;     /* a refused answer keeps the series held until then */
     if (p[0]) return ERR_SERIE_SELECT;
     if (!(p = answer(pBuf, len, 14, &err))) return err;
+    if (p[5] > MAX_CHN) return ERR_DATA_FORMAT_ANSWER;
     memcpy(&g_series.records, p + 1, 4);
     g_series.channels = p[5];
     memcpy(&g_series.scanrate, p + 6, 4);
     memcpy(&g_series.start, p + 10, 4);
-    if (g_series.channels > MAX_CHN) return ERR_DATA_FORMAT_ANSWER;
     memset(g_series.chn, 0, sizeof g_series.chn);
     g_series.mem = MemIdx;
     return 0;

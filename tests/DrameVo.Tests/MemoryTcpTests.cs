@@ -42,6 +42,7 @@ public class MemoryTcpTests
         using var link = new TcpLink();
         var (lib, dev) = (link.Lib, link.Device);
         Assert.Equal(0, lib.ReadMemoryParameter(0));
+        Assert.Equal(Bus.Code(0xE0000002), lib.ReadMemoryParameter(5));
         Assert.Equal(3600, DrameVo.HT_DeviceLib_GetMemoryTime(0));
         Assert.Equal(0, DrameVo.HT_DeviceLib_SetMemoryTime(0, 60));
         Assert.Equal(0, DrameVo.HT_DeviceLib_SetMemoryTriggerMode(0, 0, 3));
@@ -80,7 +81,9 @@ public class MemoryTcpTests
         var (lib, dev) = (link.Lib, link.Device);
         string dir = Directory.CreateTempSubdirectory().FullName;
         string one = Path.Combine(dir, "one.mwf"), two = Path.Combine(dir, "two.mwf"), part = Path.Combine(dir, "part.mwf");
+        // a refused detection leaves the series detected before it
         Assert.Equal(0, lib.DetectSeriesParameter(0, 1));
+        Assert.Equal(Bus.Code(0xE0000031), lib.DetectSeriesParameter(0, 7));
         Assert.Equal(0, lib.SeriesToMwf(0, 1, one));
         Assert.True(SpinWait.SpinUntil(() => Status(lib).Item1 == 4, 5000));
         Assert.Equal(new[] { 0 }, Results());

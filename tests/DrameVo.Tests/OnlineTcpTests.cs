@@ -39,8 +39,9 @@ public unsafe class OnlineTcpTests
         return (min, max);
     }
 
-    // The 0x3060 types get the stream with a DLE in front of each chunk and its last byte cut
-    [Theory, InlineData(0x7040), InlineData(0x3060)]
+    // The 0x3060 types get the stream with a DLE in front of each chunk and its last byte cut; the
+    // 0x5070 types have "YO" answered before the records
+    [Theory, InlineData(0x7040), InlineData(0x3060), InlineData(0x5070)]
     public void OnlineModeDeliversTheRequestedRecordsOfTheMaskedChannels(int type)
     {
         using var link = new TcpLink(d => d.Type = (ushort)type);
@@ -52,6 +53,10 @@ public unsafe class OnlineTcpTests
             if (n == 2) records.Add(r.ToArray());
             else Thread.Sleep(10);
         Assert.Equal(Enumerable.Range(0, 5).Select(k => new[] { TcpInstrument.Signal(1, k * 10), TcpInstrument.Signal(6, k * 10) }), records);
+        Assert.Equal(0, link.Lib.StopOnlineMode(0));
+        // at a slow rate too, stopping ends the stream at once, not at the next record
+        Assert.Equal(0, link.Lib.StartOnlineMode(0, 1UL << 1, 2500, 5));
+        Assert.True(SpinWait.SpinUntil(() => Record(r) == 1, 1000));
         Assert.Equal(0, link.Lib.StopOnlineMode(0));
     }
 

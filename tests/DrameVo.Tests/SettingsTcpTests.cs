@@ -61,7 +61,7 @@ public class SettingsTcpTests
         Assert.Equal(0, lib.GetDeviceSupportedBlockFunctions(0, ref blockable));
         Assert.Equal(0, lib.GetDeviceBlockedFunctions(0, ref blocked));
         Assert.Equal(0, lib.GetDeviceBlockedFunctionPassword(0, ref password));
-        Assert.Equal(("CAN-90DE-4B17", 0x1Fu, 0x05u, "lock42"), (Text(code), blockable, blocked, Text(password)));
+        Assert.Equal(("CAN licence", 0x1Fu, 0x05u, "lock42"), (Text(code), blockable, blocked, Text(password)));
     }
 
     [Fact]

@@ -17,7 +17,7 @@ sealed class Tcp : IDisposable
         Device.Start();
         try
         {
-            Assert.Equal(1, Vo.OpenInterface("127.0.0.1", "pw"));
+            Assert.Equal(1, Vo.OpenInterface("127.0.0.1", Device.TcpPassword));
             if (detect) Assert.Equal(0, Vo.DetectInstrument(0));
         }
         catch
@@ -47,7 +47,7 @@ sealed class TcpLink : IDisposable
         setup?.Invoke(Device);
         Device.Start();
         Assert.Equal(0, DrameVo.HT_DeviceLib_SetInterface(3));
-        Assert.Equal(1, Lib.Connect("127.0.0.1", "pw"));
+        Assert.Equal(1, Lib.Connect("127.0.0.1", Device.TcpPassword));
         byte[] v = { (byte)'V' };
         long n = Lib.SendAndWaitOnAnswer(ref v, 1, 5000);
         byte[] answer = new byte[4000];

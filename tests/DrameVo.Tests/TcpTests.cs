@@ -11,7 +11,7 @@ public class TcpTests
         using var tcp = new Tcp(detect: false);
         Assert.Equal(0, tcp.Vo.CloseInterface());
         Assert.Equal(Bus.Code(0xE0000003), tcp.Vo.DetectInstrument(0));
-        Assert.Equal(1, tcp.Vo.OpenInterface("127.000.000.001", "pw"));
+        Assert.Equal(1, tcp.Vo.OpenInterface("127.000.000.001", tcp.Device.TcpPassword));
     }
 
     [Fact]
@@ -84,10 +84,15 @@ public class TcpTests
     }
 
     [Fact]
-    public void RefusesAnAddressThatDoesNotParseOrWhereNoInstrumentListens()
+    public void RefusesAnAddressThatDoesNotParseOrWhereNoInstrumentListensOrAWrongPassword()
     {
         var vo = new DrameVo();
         Assert.Equal(Bus.Code(0xE0000009), vo.OpenInterface("999.0.0.1", "pw"));
         Assert.Equal(Bus.Code(0xE0000011), vo.OpenInterface("127.0.0.1", "pw"));
+        // the instrument answers "?,63" and ends the session: no answer to the first command
+        var device = new TcpInstrument();
+        device.Start();
+        try { Assert.Equal(Bus.Code(0xE0000046), vo.OpenInterface("127.0.0.1", "pw")); }
+        finally { device.Stop(); }
     }
 }
