@@ -810,7 +810,7 @@ public class CHTTcpLib
 		rt = Send (ref p, length);
 		
 		if( rt != 0 )
-			return rt ;
+			return unchecked((int)rt) ;	// negative, so no caller takes it for an answer length
 		
 		Thread.Sleep(20);
 		int tick = Environment.TickCount;
