@@ -531,7 +531,7 @@ public class CHTTcpLib
 	{
         int cnt = 2000;
 
-		while(kzLibFunctionActive)
+		while(Interlocked.CompareExchange(ref kzLibFunctionActive, true, false))
 		{
             cnt--;
             if (cnt == 0)
@@ -651,12 +651,11 @@ public class CHTTcpLib
 		if( (DebugMask & (int)DEBUGMASK.LIB_INFO ) != 0)
 			Trace.Write("CHTTcpLLib.DLL-> Receive()");
 		
-        sock.ReceiveTimeout = 1000;
-		
     	int rdCount,tt;
 
 		try
 		{
+            sock.ReceiveTimeout = 1000;		// inside the try: a thread may still read after Disconnect
 			if(TmpIdx >= TmpReceiveBuffer.Length)
 				TmpIdx = 0;
 			if(TmpIdx == 0)
@@ -949,6 +948,7 @@ public class CHTTcpLib
 		{
 			if( (DebugMask & (int)DEBUGMASK.INTERNAL ) != 0)
 				Trace.Write("CHTTcpLib.DLL-> Exception error occurred:" + e.Message);
+			sock.Close();
 			return (long)HTCLCodes.ERR_IP_ADR;
 		}
 
@@ -963,11 +963,13 @@ public class CHTTcpLib
 		{
 			if( (DebugMask & (int)DEBUGMASK.INTERNAL ) != 0)
 				Trace.Write("CHTTcpLib.DLL-> Exception error occurred:" + e.Message);
+			sock.Close();
 			return (long)HTCLCodes.ERR_CONNECT;
 		}
 
 		if(reply.Buffer.Length <= 0)
 		{
+			sock.Close();
 			return (long)HTCLCodes.ERR_IP_ADR;
 		}
 		
@@ -1128,6 +1130,7 @@ public class CHTTcpLib
 	    {
 			if( (DebugMask & (int)DEBUGMASK.INTERNAL ) != 0)
 				Trace.Write("CHTTcpLib.DLL-> Exception error occurred:" + e.Message);
+			sock?.Close();
 	    }
 		if(kzThreadAktiv)
 		{
@@ -1544,6 +1547,8 @@ public class CHTTcpLib
 				iRet = SendAndWaitOnAnswer(ref buffer,(int)iRet,2000);
                 if (iRet > 0)
                     ret = 0;
+                else
+                    ret = (long)HTCLCodes.ERR_COMMUNICATION_TCP;
 			}
 			else
 			{
@@ -2123,8 +2128,8 @@ public class CHTTcpLib
 					int length = 4;
 					if( (DeviceType == 0x5070) || (DeviceType == 0x4070) )
 						MemBuffer[length++] = (byte)((MemSlct[SlctIndex]+1) >> 8);
-					int a;
-					while(kzThreadAktiv)
+					short a;
+					while(kzThreadAktiv && !kzCancelMemoryTransfer)
 					{
 						ret = SendAndWaitOnAnswer(ref MemBuffer,length,5000);
 						if( ret > 0)
@@ -2139,7 +2144,7 @@ public class CHTTcpLib
 					}
 					
 				}
-				if(!kzThreadAktiv)
+				if(!kzThreadAktiv || kzCancelMemoryTransfer)
 					break;
 
 			    // get filename
@@ -2226,8 +2231,9 @@ public class CHTTcpLib
 				MemBuffer[3] = (byte)(MemSlct[SlctIndex]);
 				MemBuffer[4] = (byte)((MemSlct[SlctIndex]) >> 8);
 				length = SendAndWaitOnAnswer(ref MemBuffer,5, 5000);
+				bool kzFound = (length > 2) && (ReceiveBuffer[1] == 0);
 				
-				if( length > 2)
+				if( kzFound )
 				{
 					// Series Found
 					TotalSize=0;
@@ -2268,7 +2274,7 @@ public class CHTTcpLib
 							Progress /= TotalSize;
 							HT_DeviceLib_SetMemoryStatus(0,(short)HTCL_MEMORY_STATE.TRANSFER_TO_PC, (short)Progress,false);
 							HT_DeviceLib_InformFileTransferState((short)SlctIndex, (int)Offset, (int)TotalSize);
-							tryCnt = 0;
+							tryCnt = (ret == 0) ? 0 : tryCnt + 1;
 						}
 						else
 						{
@@ -2279,7 +2285,7 @@ public class CHTTcpLib
 					}
 				}
 
-				if(Offset < TotalSize)
+				if(!kzFound || Offset < TotalSize)
 					HT_DeviceLib_SetMemoryStatus(0,(short)HTCL_MEMORY_STATE.TRANSFER_TO_PC_ERROR, (short)Progress,true);
 				else
 					{
@@ -2293,7 +2299,7 @@ public class CHTTcpLib
 				MemBuffer[2] = (byte)'C';
 				length = SendAndWaitOnAnswer(ref MemBuffer,3,5000);
 
-				if(Offset < TotalSize)
+				if(!kzFound || Offset < TotalSize)
 				{
 					if(kzCancelMemoryTransfer)
 						ret = (long)HTCLCodes.TRANSFER_SERIES_IS_CANCELED;
@@ -2356,6 +2362,7 @@ public class CHTTcpLib
         if(DeviceType==0)
         	return (long)HTCLCodes.ERR_DEVICE_PARA_UNKNOWN;
 
+        LastDetectedSeries = -1;	// the memory may have changed since the last transfer
         ret = DetectSeriesParameter( DevIdx, MemIdx);
         
         if(ret != 0)
@@ -2397,6 +2404,7 @@ public class CHTTcpLib
         	return (long)HTCLCodes.ERR_THREAD_ACTIVE;
 
 
+        LastDetectedSeries = -1;	// the memory may have changed since the last transfer
         ret = DetectSeriesParameter( DevIdx, MemIdx[0]);
 
         if(ret != 0)
@@ -2440,7 +2448,7 @@ public class CHTTcpLib
 		buffer[2] = (byte)'R';
 
 		long length = SendAndWaitOnAnswer(ref buffer,3,(int)Timeout.STD);
-		if( length < 0 )
+		if( length <= 0 )
 		{
 			ulong tmp = (ulong)HTCLCodes.ERR_COMMUNICATION;
 			ret = (int)tmp;
@@ -2844,10 +2852,10 @@ public class CHTTcpLib
 			buffer[3] = (byte)ret;
 			
 			r = SendAndWaitOnAnswer (ref buffer, 4, (int)Timeout.STD );
-			if (r < 0)
+			if (r <= 0)
 			{
 				kzLibFunctionActive = false;
-				return ret;
+				return (long)HTCLCodes.ERR_COMMUNICATION_TCP;
 		    }
 		    
 			if ((ReceiveBuffer[1] != 0) || (ReceiveBuffer[2] != 0))
@@ -2875,7 +2883,7 @@ public class CHTTcpLib
 				return ret;
 			}
 			r = SendAndWaitOnAnswer( ref buffer,(int)(3 + ret), (int)Timeout.STD );
-			if (( r < 0 ) || (ReceiveBuffer[1] != 0) )
+			if (( r <= 0 ) || (ReceiveBuffer[1] != 0) )
 			{
 				kzLibFunctionActive = false;
 		 		return (long)HTCLCodes.ERR_FUNCTION_REJECTED;
@@ -2919,7 +2927,7 @@ public class CHTTcpLib
 		if((DeviceType == (int)DevKonstanten.HT_5060) || (DeviceType == 0x2025))
 		{
 			r = (int)SendAndWaitOnAnswer(ref buffer, 6, (int)Timeout.STD );
-			if(r < 0)
+			if(r <= 0)
 			{
 				ret = (long)HTCLCodes.ERR_COMMUNICATION_TCP;
 			}
@@ -2937,7 +2945,7 @@ public class CHTTcpLib
 				if( DeviceType == 0x5060 )
 				{
 					r = (int)SendAndWaitOnAnswer(ref buffer, 5, (int)Timeout.STD );
-					if(r < 0)
+					if(r <= 0)
 					{
 						ret = (long)HTCLCodes.ERR_COMMUNICATION_TCP;
 					}
@@ -3116,6 +3124,8 @@ public class CHTTcpLib
 			else 
 			   _kzBlackboxMode[DevIdx] = Mode;
         }
+        else
+            ret = (long)HTCLCodes.ERR_COMMUNICATION_TCP;
         kzLibFunctionActive = false;
 		return ret;
     }
@@ -3148,6 +3158,8 @@ public class CHTTcpLib
 			if((ReceiveBuffer[1] != 0) || (ReceiveBuffer[2] != 0))
 			    ret = (long)HTCLCodes.ERR_SET_BLACKBOXMODE;
         }
+        else
+            ret = (long)HTCLCodes.ERR_COMMUNICATION_TCP;
         kzLibFunctionActive = false;
 		return ret;
     }
@@ -3200,6 +3212,8 @@ public class CHTTcpLib
 	            ret = (long)HTCLCodes.ERR_FORMAT_MEMORYCARD;
             }
         }
+        else
+            ret = (long)HTCLCodes.ERR_COMMUNICATION_TCP;
         kzLibFunctionActive = false;
         return ret;
     }
@@ -3226,6 +3240,8 @@ public class CHTTcpLib
 	            ret = (long)HTCLCodes.ERR_START_CANOPEN;
 	        }
 	    }
+        else
+            ret = (long)HTCLCodes.ERR_COMMUNICATION_TCP;
         kzLibFunctionActive = false;
         return ret;
     }
@@ -3256,6 +3272,8 @@ public class CHTTcpLib
 				}
 			}
 		}
+		else
+			ret = (long)HTCLCodes.ERR_COMMUNICATION_TCP;
         
         kzLibFunctionActive = false;
         return ret;
@@ -3413,7 +3431,7 @@ public class CHTTcpLib
 		ret = _ThreadSynchronisation();
 	    if(ret != 0)return ret;
 
-        buffer = new byte[6];
+        buffer = new byte[3000];	// the fallback below builds a whole project header into it
         buffer[0] = (byte)'P';
         buffer[1] = (byte)'P';
         buffer[2] = (byte)'D';

@@ -70,6 +70,11 @@ public class MemoryTcpTests
         Assert.Single(dev.Stored);
         Assert.Equal(0, lib.FormatDeviceMemoryCard(0));
         Assert.Empty(dev.Stored);
+        // the instrument gone: neither its silence nor a failed send is taken for an answer
+        dev.Stop();
+        Assert.Equal(Bus.Code(0xE0000041), lib.ReadMemoryParameter(0));
+        short state = 0, progress = 0;
+        Assert.Equal(Bus.Code(0xE0000041), lib.GetMemoryStatus(0, ref state, ref progress));
     }
 
     [Theory]
@@ -102,7 +107,20 @@ public class MemoryTcpTests
         byte[] got = File.ReadAllBytes(part);
         Assert.InRange(got.Length, 1, dev.Stored[3].Data.Length - 1);
         Assert.Equal(dev.Stored[3].Data[..got.Length], got);
+        // a series deleted since it was detected is asked for again, and not found
+        Assert.Equal(0, lib.DeleteMemory(0, 0, 2));
+        Assert.Equal(Bus.Code(0xE0000031), Begin(() => lib.SeriesToMwf(0, 2, part)));
         Directory.Delete(dir, true);
+    }
+
+    // 0x5060 first copies a series from its card; a copy that never reports its end can be cancelled
+    [Fact]
+    public void AWaitForTheCardCanBeCancelled()
+    {
+        using var link = new TcpLink(d => d.Type = 0x5060);
+        Assert.Equal(0, link.Lib.SeriesToMwf(0, 1, Path.Combine(Path.GetTempPath(), "card.mwf")));
+        Assert.Equal(0, link.Lib.CancelSeriesToMwf(0));
+        Assert.Equal(new[] { 2 }, Results());
     }
 
     [Fact]

@@ -58,6 +58,10 @@ public unsafe class OnlineTcpTests
         Assert.Equal(0, link.Lib.StartOnlineMode(0, 1UL << 1, 2500, 5));
         Assert.True(SpinWait.SpinUntil(() => Record(r) == 1, 1000));
         Assert.Equal(0, link.Lib.StopOnlineMode(0));
+        // without the 0x5070's answer to "YO" online mode does not start
+        if (type != 0x5070) return;
+        link.Device.Stop();
+        Assert.Equal(Code(CHTTcpLib.HTCLCodes.ERR_COMMUNICATION_TCP), link.Lib.StartOnlineMode(0, 1UL << 1, 10, 5));
     }
 
     [Fact]

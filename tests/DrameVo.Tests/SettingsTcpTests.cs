@@ -24,6 +24,9 @@ public class SettingsTcpTests
         Assert.Equal(0, link.Lib.WriteDeviceParameter(0));
         Assert.Equal(new[] { 3, 1, 7, 1002, 4 }, new int[] { link.Device.Language, link.Device.IsdsFlag, link.Device.Rs232Baud,
                                                         link.Device.AdSwFilter[5], link.Device.FrqGate[1] });
+        // a write that cannot be sent fails
+        link.Lib.Disconnect();
+        Assert.Equal(0xE0000046L, link.Lib.WriteDeviceParameter(0));
     }
 
     [Fact]
