@@ -311,9 +311,8 @@ public partial class DrameVo
 		{
 			_LastError = nRet;
 		}
-		// The count is passed on even when nRet is zero or negative, so a failed open also updates
-		// it.
-		DrameVo.HT_DeviceLib_SetNumberInstruments((UInt16)nRet);	// Wird vom Multichannel-Player benötigt
+		// The count is passed on after a failed open too, as 0.
+		DrameVo.HT_DeviceLib_SetNumberInstruments((UInt16)(nRet > 0 ? nRet : 0));	// Wird vom Multichannel-Player benötigt
 		return nRet;
 	}
 
@@ -337,9 +336,9 @@ public partial class DrameVo
 		{
 			_LastError = nRet;
 		}
-		// The inner OpenInterface already passed the count on success; this repeats it and also
-		// does it on failure.
-		DrameVo.HT_DeviceLib_SetNumberInstruments((UInt16)nRet);	// Wird vom Multichannel-Player benötigt
+		// The inner OpenInterface already passed the count on success; this repeats it and, on
+		// failure, passes on 0.
+		DrameVo.HT_DeviceLib_SetNumberInstruments((UInt16)(nRet > 0 ? nRet : 0));	// Wird vom Multichannel-Player benötigt
 		return nRet;
 	}
 
@@ -375,10 +374,11 @@ public partial class DrameVo
 		kzInterfaceOpen = false;
 		if( _Device != null )
 		{
-			// Dropping the device array makes every getter below report 0xE0000017 until the next
-			// open.
+			// Dropping the device array and the count makes every getter below report an error
+			// until the next open.
 			_Device = null;	// free Devices
 		}
+		_DeviceCounter = 0;
 		_LastError = 0;
 		return 0;
 	}

@@ -108,5 +108,7 @@ public class InterfaceTests
         Assert.Equal(Bus.Code(0xE0000002), vo.DetectInstrument(2));
         Assert.Equal(0, vo.GetDeviceType(0));
         Assert.Equal(Bus.Code(0xE0000017), vo.GetDeviceAD(0));
+        Assert.Equal(0, vo.CloseInterface());
+        Assert.Equal(Bus.Code(0xE0000002), vo.GetNumberOnlineChannel(0));
     }
 }
