@@ -49,8 +49,7 @@ using System;
 		///  </returns>
 		public unsafe int ReadDisplayParameter(short DevIdx)
 		{
-			// On TCP, if the answer length is not positive, err keeps this no-error value. A
-			// missing answer is therefore reported as success.
+			// On TCP, a missing answer is reported as 0xE0000041 (communication error).
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			// Only the upper bound is checked. A negative DevIdx passes through to the indexing
@@ -93,6 +92,8 @@ using System;
                     {
                         err = HT_DeviceLib_AnalyzeAnswerOnCommand_PAR(DevIdx, cAnswer_Pointer);
                     }
+				}else {
+					err = unchecked((int)0xE0000041);
 				}
 
 			}else {
@@ -185,8 +186,10 @@ using System;
 				// This array is discarded at once, because GetDisplayScaling returns a new array.
 				float[] scaling = new float[2];
 				// GetDisplayScaling reports errors only through _LastError and still returns an
-				// array. A failed read therefore stores 0 and 0 without stopping the loop.
+				// array, so _LastError is what ends the fill on a failed read.
 				scaling = GetDisplayScaling(DevIdx, idx);
+				if (_LastError < 0)
+					return _LastError;
 				Display.ScalingMinDev[DevIdx, idx] = scaling[0];
 				Display.ScalingMaxDev[DevIdx, idx] = scaling[1];
 
@@ -303,8 +306,7 @@ using System;
                     if (err > 0)
 				{
 					long rcvLng = cTcp.SendAndWaitOnAnswer(ref cAnswer, err + 3, 5000);
-					// If no answer comes back, err still holds the payload length, so the method
-					// returns a positive number rather than an error code.
+					// If no answer comes back, the method returns 0xE0000041 (communication error).
 					if (rcvLng > 0) {
 						// One byte more than the answer length is allocated, so buf[1] exists even
 						// for a 1-byte answer.
@@ -318,6 +320,8 @@ using System;
 						}else {
 							err = HT_ERR_LIB_HTComLib_NO_ERROR;
 						}
+					}else {
+						err = unchecked((int)0xE0000041);
 					}
 				}
 			}else {
