@@ -588,12 +588,12 @@ public partial class DrameVo {
 			}
 			else
 			{
-				// No answer to "PKR" leaves the raw non-positive send result as the error.
-				err = (int)lResult;
+				// No answer to "PKR" is a communication error.
+				err = unchecked((int)0xE0000041);
 			}
 
 			// read CAN channel parameter
-			if ( HT_DeviceLib_IsCANChannel( DevIdx, ChnIdx) == 1)
+			if ( err >= 0 && HT_DeviceLib_IsCANChannel( DevIdx, ChnIdx) == 1)
 			{
 				int ChPosForCan;
 
@@ -612,11 +612,13 @@ public partial class DrameVo {
 					{
 						err = HT_DeviceLib_AnalyzeCANChannel( DevIdx, ptr, ChnIdx);
 					}
+				else
+					err = unchecked((int)0xE0000041);
 				}
 			}
 			
 			// read DIO channel parameter
-			if ( HT_DeviceLib_IsDIOOutChannel( DevIdx, ChnIdx) == 1)
+			if ( err >= 0 && HT_DeviceLib_IsDIOOutChannel( DevIdx, ChnIdx) == 1)
 			{
 				int ChnID;
 
@@ -635,11 +637,13 @@ public partial class DrameVo {
 					{
 						err = HT_DeviceLib_AnalyzeDIOChannel( DevIdx, ptr, ChnIdx);
 					}
+				else
+					err = unchecked((int)0xE0000041);
 				}
 			}
 
 			// read AA channel
-			if ( HT_DeviceLib_IsAAChannel( DevIdx, ChnIdx) == 1)
+			if ( err >= 0 && HT_DeviceLib_IsAAChannel( DevIdx, ChnIdx) == 1)
 			{
 				int ChnID;
 
@@ -655,6 +659,8 @@ public partial class DrameVo {
 					{
 						err = HT_DeviceLib_AnalyzeAAChannel( DevIdx, ptr, ChnIdx);
 					}
+				else
+					err = unchecked((int)0xE0000041);
 				}
 			}
 		}
@@ -771,7 +777,7 @@ public partial class DrameVo {
 				}
 				if ( err < 0 )
 				{
-					// This early return leaves _LastError unchanged.
+					_LastError	= err;
 					return err;
 				}
 
@@ -781,6 +787,8 @@ public partial class DrameVo {
 					byte [] Answer = new byte[lResult+1];
 					cTcp.GetReceiveBuffer( ref Answer, (short)lResult);
 					err = ( Answer[1] != (int)ErrorCode.None) ? unchecked((int)ErrorCode.Copro_Failed) : 0;
+				else
+					err = unchecked((int)0xE0000041);
 				}
 
 				// simulate the TxMask and RxAccept 32 - bit values for the download in the EEPROM
@@ -810,8 +818,13 @@ public partial class DrameVo {
 					err = HT_DeviceLib_GetDioChannelStruct( DevIdx, ChnIdx, ptr, true);
 				}
 
-				// A negative err from the DIO struct builder would make this length invalid. Only
-				// a missing answer counts as a failure here, and the status byte is not read.
+				if ( err < 0 )
+				{
+					_LastError	= err;
+					return err;
+				}
+
+				// Only a missing answer counts as a failure here, and the status byte is not read.
 				lResult = cTcp.SendAndWaitOnAnswer( ref tmpCommand, (err+5), 5000);
 				if ( lResult <= 0 )
 				{
@@ -834,6 +847,11 @@ public partial class DrameVo {
 				fixed (byte *ptr = &tmpCommand[5])
 				{
 					err = HT_DeviceLib_GetAAChannelStruct( DevIdx, ChnIdx, ptr, true);
+				if ( err < 0 )
+				{
+					_LastError	= err;
+					return err;
+				}
 				}
 
 				lResult = cTcp.SendAndWaitOnAnswer( ref tmpCommand, (5 + err), 5000);
@@ -848,6 +866,13 @@ public partial class DrameVo {
 					err = ( Answer[1] != (int)ErrorCode.None) ? unchecked((int)ErrorCode.Copro_Failed) : 0;
 				}
 			}
+			// A failed CAN, DIO or AA write stops the method before "PKW" is sent.
+			if ( err != 0 )
+			{
+				_LastError = err;
+				return err;
+			}
+
 
 			// PKW
 			tmpCommand[0] = (byte)'P';
@@ -874,8 +899,8 @@ public partial class DrameVo {
 				}
 				else
 				{
-					// A missing answer to "PKW" is only traced, and err keeps the positive payload
-					// length, which then returns as a non-zero code.
+					// A missing answer to "PKW" is traced and returned as a communication error.
+					err = unchecked((int)0xE0000041);
 					System.Diagnostics.Trace.Write("TCP/IP no answer on Command PKW was received");
 				}
 			}

@@ -574,11 +574,10 @@ using System;
 			}
 
 			err = ReadMemoryParameter(DevIdx);
-			// As with the display read, Mem is filled only after a successful read. The return
-			// value of the fill is ignored, so a failure while filling is still reported as
-			// success.
+			// As with the display read, Mem is filled only after a successful read. A failure
+			// while filling is returned.
 			if (err == HT_ERR_LIB_HTComLib_NO_ERROR) {
-				FillMemoryStructWithParameter(DevIdx, ref Mem);
+				err = FillMemoryStructWithParameter(DevIdx, ref Mem);
 			}
 			return err;
 
