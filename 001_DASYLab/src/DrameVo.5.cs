@@ -25,8 +25,7 @@ public partial class DrameVo
     /// </summary>
     private static string FunctionBlockMaskToStringEN(uint BlockMask)
     {
-        // The last entry is empty, so when bit 5 is set it adds nothing, or only a trailing comma
-        // if an earlier name was already added.
+        // The last entry is empty, so when bit 5 is set it adds nothing.
         string[] name_list = { "Channel", "Display", "Memory", "Device", "Project", "" };
         uint Mask = 1;
         string text = "";
@@ -34,7 +33,7 @@ public partial class DrameVo
         {
             // Mask stays 1 and BlockMask is shifted right each round, so the test always checks
             // the current low bit.
-            if ((BlockMask & Mask) == Mask)
+            if ((BlockMask & Mask) == Mask && name_list[ii].Length > 0)
             {
                 if (text.Length > 0)
                 {

@@ -18,7 +18,7 @@ public partial class DrameVo
         String str = "";
         for (int i = 0; i < Blocks.Length; i++)
         {
-            if ((BlockMask & 1) == 1) // Suche Bit
+            if ((BlockMask & 1) == 1 && Blocks[i].Length > 0) // Suche Bit
             {
                 // The separator is added only after a name has already been written, so the result
                 // never starts with a comma.
