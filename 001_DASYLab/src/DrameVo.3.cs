@@ -23,9 +23,8 @@ public partial class DrameVo {
 		{
 			// The native call fills a zero-terminated list of at most 20 entries. The scan starts
 			// at 1, so the first entry is always kept even when it is 0, and an empty list still
-			// comes back with one element. With no 0 in the buffer the scan runs past index 19 and
-			// throws.
-			for (nTmp = 1; CoilID[nTmp] != 0; nTmp ++){}
+			// comes back with one element. With no 0 in the buffer the scan stops at the end of it.
+			for (nTmp = 1; nTmp < CoilID.Length && CoilID[nTmp] != 0; nTmp ++){}
 			// Example: a buffer of {3, 5, 9, 0, ...} stops the scan at 3 and returns {3, 5, 9}.
 			RetValue = new short [nTmp];
 			for ( nTmp = 0 ; nTmp < RetValue.Length ; nTmp ++)
@@ -57,8 +56,8 @@ public partial class DrameVo {
 		if ( err >= 0 )
 		{
 			// Same zero-terminated scan as for the coil list: the first entry is always taken, and
-			// a buffer with no 0 in its 20 entries throws.
-			for (nTmp = 1; FormatID[nTmp] != 0; nTmp ++){}
+			// a buffer with no 0 in its 20 entries is taken whole.
+			for (nTmp = 1; nTmp < FormatID.Length && FormatID[nTmp] != 0; nTmp ++){}
 			RetValue = new short [nTmp];
 			for ( nTmp = 0 ; nTmp < RetValue.Length ; nTmp ++)
 			{
@@ -87,7 +86,7 @@ public partial class DrameVo {
 		{
 			// Same zero-terminated scan over a buffer of 20 entries; the first entry is always
 			// kept.
-			for (nTmp = 1; FormatID[nTmp] != 0; nTmp ++){}
+			for (nTmp = 1; nTmp < FormatID.Length && FormatID[nTmp] != 0; nTmp ++){}
 			RetValue = new short [nTmp];
 			for ( nTmp = 0 ; nTmp < RetValue.Length ; nTmp ++)
 			{
@@ -116,7 +115,7 @@ public partial class DrameVo {
 		{
 			// Same zero-terminated scan over a buffer of 20 entries; the first entry is always
 			// kept.
-			for (nTmp = 1; FormatID[nTmp] != 0; nTmp ++){}
+			for (nTmp = 1; nTmp < FormatID.Length && FormatID[nTmp] != 0; nTmp ++){}
 			RetValue = new short [nTmp];
 			for ( nTmp = 0 ; nTmp < RetValue.Length ; nTmp ++)
 			{
@@ -612,9 +611,9 @@ public partial class DrameVo {
 					{
 						err = HT_DeviceLib_AnalyzeCANChannel( DevIdx, ptr, ChnIdx);
 					}
+				}
 				else
 					err = unchecked((int)0xE0000041);
-				}
 			}
 			
 			// read DIO channel parameter
@@ -637,9 +636,9 @@ public partial class DrameVo {
 					{
 						err = HT_DeviceLib_AnalyzeDIOChannel( DevIdx, ptr, ChnIdx);
 					}
+				}
 				else
 					err = unchecked((int)0xE0000041);
-				}
 			}
 
 			// read AA channel
@@ -659,9 +658,9 @@ public partial class DrameVo {
 					{
 						err = HT_DeviceLib_AnalyzeAAChannel( DevIdx, ptr, ChnIdx);
 					}
+				}
 				else
 					err = unchecked((int)0xE0000041);
-				}
 			}
 		}
 		else
@@ -787,9 +786,9 @@ public partial class DrameVo {
 					byte [] Answer = new byte[lResult+1];
 					cTcp.GetReceiveBuffer( ref Answer, (short)lResult);
 					err = ( Answer[1] != (int)ErrorCode.None) ? unchecked((int)ErrorCode.Copro_Failed) : 0;
+				}
 				else
 					err = unchecked((int)0xE0000041);
-				}
 
 				// simulate the TxMask and RxAccept 32 - bit values for the download in the EEPROM
 				if ( HT_DeviceLib_IfDeviceSupportsCommand_PKCI( DevIdx))
@@ -847,11 +846,11 @@ public partial class DrameVo {
 				fixed (byte *ptr = &tmpCommand[5])
 				{
 					err = HT_DeviceLib_GetAAChannelStruct( DevIdx, ChnIdx, ptr, true);
+				}
 				if ( err < 0 )
 				{
 					_LastError	= err;
 					return err;
-				}
 				}
 
 				lResult = cTcp.SendAndWaitOnAnswer( ref tmpCommand, (5 + err), 5000);
@@ -866,13 +865,13 @@ public partial class DrameVo {
 					err = ( Answer[1] != (int)ErrorCode.None) ? unchecked((int)ErrorCode.Copro_Failed) : 0;
 				}
 			}
+
 			// A failed CAN, DIO or AA write stops the method before "PKW" is sent.
 			if ( err != 0 )
 			{
 				_LastError = err;
 				return err;
 			}
-
 
 			// PKW
 			tmpCommand[0] = (byte)'P';
@@ -900,8 +899,8 @@ public partial class DrameVo {
 				else
 				{
 					// A missing answer to "PKW" is traced and returned as a communication error.
-					err = unchecked((int)0xE0000041);
 					System.Diagnostics.Trace.Write("TCP/IP no answer on Command PKW was received");
+					err = unchecked((int)0xE0000041);
 				}
 			}
 

@@ -449,8 +449,7 @@ public partial class DrameVo
 	{
 		int Result = 0;
 		// The two-element array is the fixed size the native call writes. On validation failure
-		// the caller gets {0, 0} and _LastError is not updated, so the result looks like valid
-		// data.
+		// the caller gets {0, 0}, and TestParameter has stored the code in _LastError.
 		int[] CanVal = new int[2];
 
 		Result = TestParameter(DevIdx, ChnIdx);
@@ -1024,7 +1023,7 @@ public partial class DrameVo
 		if( Result >= 0 )
 		{
 			// 入力値内での最後の配列*pValを見つける
-			for( I = 1; Rates[I] != 0; I++);
+			for( I = 1; I < Rates.Length && Rates[I] != 0; I++);
 			Resbuf = new short[I];
 			for( int l_Idx = 0; l_Idx < I; l_Idx++){
 				Resbuf[l_Idx] = Rates[l_Idx];
@@ -1052,7 +1051,7 @@ public partial class DrameVo
 		if( Result >= 0 )
 		{
 			// 入力値内での最後の配列*pValを見つける
-			for( I = 1; Presentations[I] != 0; I++);
+			for( I = 1; I < Presentations.Length && Presentations[I] != 0; I++);
 			Resbuf = new short[I];
 			for( int l_Idx = 0; l_Idx < I; l_Idx++){
 				Resbuf[l_Idx] = Presentations[l_Idx];
@@ -1076,7 +1075,7 @@ public partial class DrameVo
 		if( Result >= 0 )
 		{
 			// 入力値内での最後の配列*pValを見つける
-			for( I = 1; Raten[I] != 0; I++);
+			for( I = 1; I < Raten.Length && Raten[I] != 0; I++);
 			Resbuf = new short[I];
 			for( int l_Idx = 0; l_Idx < I; l_Idx++){
 				Resbuf[l_Idx] = Raten[l_Idx];
@@ -1100,7 +1099,7 @@ public partial class DrameVo
 		if( Result >= 0 )
 		{
 			// 入力値内での最後の配列*pValを見つける
-			for( I = 1; Raten[I] != 0; I++);
+			for( I = 1; I < Raten.Length && Raten[I] != 0; I++);
 			Resbuf = new short[I];
 			for( int l_Idx = 0; l_Idx < I; l_Idx++){
 				Resbuf[l_Idx] = Raten[l_Idx];
@@ -1124,7 +1123,7 @@ public partial class DrameVo
 		if( Result >= 0 )
 		{
 			// 入力値内での最後の配列*pValを見つける
-			for( I = 1; Raten[I] != 0; I++);
+			for( I = 1; I < Raten.Length && Raten[I] != 0; I++);
 			Resbuf = new short[I];
 			for( int l_Idx = 0; l_Idx < I; l_Idx++){
 				Resbuf[l_Idx] = Raten[l_Idx];
@@ -1148,7 +1147,7 @@ public partial class DrameVo
 		if( Result >= 0 )
 		{
 			// 入力値内での最後の配列*pValを見つける
-			for( I = 1; Raten[I] != 0; I++);
+			for( I = 1; I < Raten.Length && Raten[I] != 0; I++);
 			Resbuf = new short[I];
 			for( int l_Idx = 0; l_Idx < I; l_Idx++){
 				Resbuf[l_Idx] = Raten[l_Idx];
@@ -1172,7 +1171,7 @@ public partial class DrameVo
 		if( Result >= 0 )
 		{
 			// 入力値内での最後の配列*pValを見つける
-			for( I = 1; Raten[I] != 0; I++);
+			for( I = 1; I < Raten.Length && Raten[I] != 0; I++);
 			Resbuf = new short[I];
 			for( int l_Idx = 0; l_Idx < I; l_Idx++){
 				Resbuf[l_Idx] = Raten[l_Idx];

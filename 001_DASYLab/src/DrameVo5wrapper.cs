@@ -391,7 +391,7 @@ public partial class DrameVo {
             int n;
             // The scan starts at 1, so entry 0 is always kept even when it is 0 itself. For {3, 5,
             // 0, ...} it stops at n = 2 and returns {3, 5}.
-            for (n = 1; l[n] != 0; n++) { }
+            for (n = 1; n < l.Length && l[n] != 0; n++) { }
             l2 = new short[n];
             for (int i = 0; i < n; i++) { l2[i] = l[i]; }
             // Any non-negative status is reported as 0 here. The printer and baud-rate list
@@ -416,7 +416,7 @@ public partial class DrameVo {
         }
         if (error >= 0) {
             int n;
-            for (n = 1; l[n] != 0; n++) { }
+            for (n = 1; n < l.Length && l[n] != 0; n++) { }
             l2 = new short[n];
             for (int i = 0; i < n; i++) { l2[i] = l[i]; }
             _LastError = 0;
@@ -435,7 +435,7 @@ public partial class DrameVo {
         }
         if (error >= 0) {
             int n;
-            for (n = 1; l[n] != 0; n++) { }
+            for (n = 1; n < l.Length && l[n] != 0; n++) { }
             l2 = new short[n];
             for (int i = 0; i < n; i++) { l2[i] = l[i]; }
             _LastError = 0;
@@ -458,7 +458,7 @@ public partial class DrameVo {
         }
         if (error >= 0) {
             int n;
-            for (n = 1; l[n] != 0; n++) { }
+            for (n = 1; n < l.Length && l[n] != 0; n++) { }
             l2 = new short[n];
             for (int i = 0; i < n; i++) { l2[i] = l[i]; }
             _LastError = 0;
@@ -477,7 +477,7 @@ public partial class DrameVo {
         }
         if (error >= 0) {
             int n;
-            for (n = 1; l[n] != 0; n++) { }
+            for (n = 1; n < l.Length && l[n] != 0; n++) { }
             l2 = new short[n];
             for (int i = 0; i < n; i++) { l2[i] = l[i]; }
             _LastError = 0;
@@ -509,7 +509,7 @@ public partial class DrameVo {
         }
         if (error >= 0) {
             int n;
-            for (n = 1; l[n] != 0; n++) { }
+            for (n = 1; n < l.Length && l[n] != 0; n++) { }
             l2 = new short[n];
             for (int i = 0; i < n; i++) { l2[i] = l[i]; }
         }
@@ -561,7 +561,7 @@ public partial class DrameVo {
         }
         if (error >= 0) {
             int n;
-            for (n = 1; l[n] != 0; n++) { }
+            for (n = 1; n < l.Length && l[n] != 0; n++) { }
             l2 = new short[n];
             for (int i = 0; i < n; i++) { l2[i] = l[i]; }
         }
@@ -578,7 +578,7 @@ public partial class DrameVo {
         }
         if (error >= 0) {
             int n;
-            for (n = 1; l[n] != 0; n++) { }
+            for (n = 1; n < l.Length && l[n] != 0; n++) { }
             l2 = new short[n];
             for (int i = 0; i < n; i++) { l2[i] = l[i]; }
         }
@@ -727,7 +727,7 @@ public partial class DrameVo {
         }
         if (error >= 0) {
             int n;
-            for (n = 1; l[n] != 0; n++) { }
+            for (n = 1; n < l.Length && l[n] != 0; n++) { }
             l2 = new short[n];
             for (int i = 0; i < n; i++) { l2[i] = l[i]; }
         }
@@ -744,7 +744,7 @@ public partial class DrameVo {
         }
         if (error >= 0) {
             int n;
-            for (n = 1; l[n] != 0; n++) { }
+            for (n = 1; n < l.Length && l[n] != 0; n++) { }
             l2 = new short[n];
             for (int i = 0; i < n; i++) { l2[i] = l[i]; }
         }

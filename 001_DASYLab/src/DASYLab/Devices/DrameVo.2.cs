@@ -65,10 +65,10 @@ using System;
             if (err >= 0)
             {
                 // The native list is 0-terminated, and element 0 is copied even if it is 0. If no
-                // 0 occurs before index 20, the scan goes past the array and throws
-                // IndexOutOfRangeException. DevIdx is not range-checked in this method.
+                // 0 occurs before index 20, all 20 entries are taken. DevIdx is not range-checked
+                // in this method.
                 int len = 1;
-                while ((PreValue[len] != 0))
+                while ((len < PreValue.Length && PreValue[len] != 0))
                 {
                     len += 1;
                 }
@@ -126,7 +126,7 @@ using System;
             if (err >= 0)
             {
                 int len = 1;
-                while ((TrgValue[len] != 0))
+                while ((len < TrgValue.Length && TrgValue[len] != 0))
                 {
                     len += 1;
                 }
@@ -164,7 +164,7 @@ using System;
             if (err >= 0)
             {
                 int len = 1;
-                while ((TrgValue[len] != 0))
+                while ((len < TrgValue.Length && TrgValue[len] != 0))
                 {
                     len += 1;
                 }
@@ -202,7 +202,7 @@ using System;
             if (err >= 0)
             {
                 int len = 1;
-                while ((TrgValue[len] != 0))
+                while ((len < TrgValue.Length && TrgValue[len] != 0))
                 {
                     len += 1;
                 }
@@ -260,7 +260,7 @@ using System;
             if (err >= 0)
             {
                 int len = 1;
-                while ((TrgValue[len] != 0))
+                while ((len < TrgValue.Length && TrgValue[len] != 0))
                 {
                     len += 1;
                 }
@@ -340,7 +340,7 @@ using System;
             if (err >= 0)
             {
                 int len = 1;
-                while ((ScanRate[len] != 0))
+                while ((len < ScanRate.Length && ScanRate[len] != 0))
                 {
                     len += 1;
                 }
@@ -399,7 +399,7 @@ using System;
             if (err >= 0)
             {
                 int len = 1;
-                while ((ScanRate[len] != 0))
+                while ((len < ScanRate.Length && ScanRate[len] != 0))
                 {
                     len += 1;
                 }
@@ -457,7 +457,7 @@ using System;
             if (err >= 0)
             {
                 int len = 1;
-                while ((ScanRate[len] != 0))
+                while ((len < ScanRate.Length && ScanRate[len] != 0))
                 {
                     len += 1;
                 }
