@@ -23,9 +23,8 @@ public partial class DrameVo {
 		{
 			// The native call fills a zero-terminated list of at most 20 entries. The scan starts
 			// at 1, so the first entry is always kept even when it is 0, and an empty list still
-			// comes back with one element. With no 0 in the buffer the scan runs past index 19 and
-			// throws.
-			for (nTmp = 1; CoilID[nTmp] != 0; nTmp ++){}
+			// comes back with one element. With no 0 in the buffer the scan stops at the end of it.
+			for (nTmp = 1; nTmp < CoilID.Length && CoilID[nTmp] != 0; nTmp ++){}
 			// Example: a buffer of {3, 5, 9, 0, ...} stops the scan at 3 and returns {3, 5, 9}.
 			RetValue = new short [nTmp];
 			for ( nTmp = 0 ; nTmp < RetValue.Length ; nTmp ++)
@@ -57,8 +56,8 @@ public partial class DrameVo {
 		if ( err >= 0 )
 		{
 			// Same zero-terminated scan as for the coil list: the first entry is always taken, and
-			// a buffer with no 0 in its 20 entries throws.
-			for (nTmp = 1; FormatID[nTmp] != 0; nTmp ++){}
+			// a buffer with no 0 in its 20 entries is taken whole.
+			for (nTmp = 1; nTmp < FormatID.Length && FormatID[nTmp] != 0; nTmp ++){}
 			RetValue = new short [nTmp];
 			for ( nTmp = 0 ; nTmp < RetValue.Length ; nTmp ++)
 			{
@@ -87,7 +86,7 @@ public partial class DrameVo {
 		{
 			// Same zero-terminated scan over a buffer of 20 entries; the first entry is always
 			// kept.
-			for (nTmp = 1; FormatID[nTmp] != 0; nTmp ++){}
+			for (nTmp = 1; nTmp < FormatID.Length && FormatID[nTmp] != 0; nTmp ++){}
 			RetValue = new short [nTmp];
 			for ( nTmp = 0 ; nTmp < RetValue.Length ; nTmp ++)
 			{
@@ -116,7 +115,7 @@ public partial class DrameVo {
 		{
 			// Same zero-terminated scan over a buffer of 20 entries; the first entry is always
 			// kept.
-			for (nTmp = 1; FormatID[nTmp] != 0; nTmp ++){}
+			for (nTmp = 1; nTmp < FormatID.Length && FormatID[nTmp] != 0; nTmp ++){}
 			RetValue = new short [nTmp];
 			for ( nTmp = 0 ; nTmp < RetValue.Length ; nTmp ++)
 			{
@@ -588,12 +587,12 @@ public partial class DrameVo {
 			}
 			else
 			{
-				// No answer to "PKR" leaves the raw non-positive send result as the error.
-				err = (int)lResult;
+				// No answer to "PKR" is a communication error.
+				err = unchecked((int)0xE0000041);
 			}
 
 			// read CAN channel parameter
-			if ( HT_DeviceLib_IsCANChannel( DevIdx, ChnIdx) == 1)
+			if ( err >= 0 && HT_DeviceLib_IsCANChannel( DevIdx, ChnIdx) == 1)
 			{
 				int ChPosForCan;
 
@@ -613,10 +612,12 @@ public partial class DrameVo {
 						err = HT_DeviceLib_AnalyzeCANChannel( DevIdx, ptr, ChnIdx);
 					}
 				}
+				else
+					err = unchecked((int)0xE0000041);
 			}
 			
 			// read DIO channel parameter
-			if ( HT_DeviceLib_IsDIOOutChannel( DevIdx, ChnIdx) == 1)
+			if ( err >= 0 && HT_DeviceLib_IsDIOOutChannel( DevIdx, ChnIdx) == 1)
 			{
 				int ChnID;
 
@@ -636,10 +637,12 @@ public partial class DrameVo {
 						err = HT_DeviceLib_AnalyzeDIOChannel( DevIdx, ptr, ChnIdx);
 					}
 				}
+				else
+					err = unchecked((int)0xE0000041);
 			}
 
 			// read AA channel
-			if ( HT_DeviceLib_IsAAChannel( DevIdx, ChnIdx) == 1)
+			if ( err >= 0 && HT_DeviceLib_IsAAChannel( DevIdx, ChnIdx) == 1)
 			{
 				int ChnID;
 
@@ -656,6 +659,8 @@ public partial class DrameVo {
 						err = HT_DeviceLib_AnalyzeAAChannel( DevIdx, ptr, ChnIdx);
 					}
 				}
+				else
+					err = unchecked((int)0xE0000041);
 			}
 		}
 		else
@@ -771,7 +776,7 @@ public partial class DrameVo {
 				}
 				if ( err < 0 )
 				{
-					// This early return leaves _LastError unchanged.
+					_LastError	= err;
 					return err;
 				}
 
@@ -782,6 +787,8 @@ public partial class DrameVo {
 					cTcp.GetReceiveBuffer( ref Answer, (short)lResult);
 					err = ( Answer[1] != (int)ErrorCode.None) ? unchecked((int)ErrorCode.Copro_Failed) : 0;
 				}
+				else
+					err = unchecked((int)0xE0000041);
 
 				// simulate the TxMask and RxAccept 32 - bit values for the download in the EEPROM
 				if ( HT_DeviceLib_IfDeviceSupportsCommand_PKCI( DevIdx))
@@ -810,8 +817,13 @@ public partial class DrameVo {
 					err = HT_DeviceLib_GetDioChannelStruct( DevIdx, ChnIdx, ptr, true);
 				}
 
-				// A negative err from the DIO struct builder would make this length invalid. Only
-				// a missing answer counts as a failure here, and the status byte is not read.
+				if ( err < 0 )
+				{
+					_LastError	= err;
+					return err;
+				}
+
+				// Only a missing answer counts as a failure here, and the status byte is not read.
 				lResult = cTcp.SendAndWaitOnAnswer( ref tmpCommand, (err+5), 5000);
 				if ( lResult <= 0 )
 				{
@@ -835,6 +847,11 @@ public partial class DrameVo {
 				{
 					err = HT_DeviceLib_GetAAChannelStruct( DevIdx, ChnIdx, ptr, true);
 				}
+				if ( err < 0 )
+				{
+					_LastError	= err;
+					return err;
+				}
 
 				lResult = cTcp.SendAndWaitOnAnswer( ref tmpCommand, (5 + err), 5000);
 				if ( lResult <= 0 )
@@ -847,6 +864,13 @@ public partial class DrameVo {
 					cTcp.GetReceiveBuffer( ref Answer, (short)lResult);
 					err = ( Answer[1] != (int)ErrorCode.None) ? unchecked((int)ErrorCode.Copro_Failed) : 0;
 				}
+			}
+
+			// A failed CAN, DIO or AA write stops the method before "PKW" is sent.
+			if ( err != 0 )
+			{
+				_LastError = err;
+				return err;
 			}
 
 			// PKW
@@ -874,9 +898,9 @@ public partial class DrameVo {
 				}
 				else
 				{
-					// A missing answer to "PKW" is only traced, and err keeps the positive payload
-					// length, which then returns as a non-zero code.
+					// A missing answer to "PKW" is traced and returned as a communication error.
 					System.Diagnostics.Trace.Write("TCP/IP no answer on Command PKW was received");
+					err = unchecked((int)0xE0000041);
 				}
 			}
 
