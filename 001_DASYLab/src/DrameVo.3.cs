@@ -582,6 +582,11 @@ public partial class DrameVo {
 									err = HT_DeviceLib_AnalyzeAnswerOnCommand_PLR( DevIdx, ptr, (short)(ChnIdx), count);
 								}
 							}
+							else
+							{
+								err = unchecked((int)0xE0000041);
+								break;
+							}
 						}
 				}
 			}
@@ -745,6 +750,11 @@ public partial class DrameVo {
 									byte [] Answer = new byte[lResult+1];
 									cTcp.GetReceiveBuffer( ref Answer, (short)lResult);
 									err = ( Answer[1] != (int)ErrorCode.None) ? unchecked((int)ErrorCode.Copro_Failed) : 0;
+								}
+								else
+								{
+									err = unchecked((int)0xE0000041);
+									break;
 								}
 							}
 					}
