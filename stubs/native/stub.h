@@ -16,7 +16,7 @@
 
 #define API __attribute__((visibility("default")))
 
-/* Error codes, as the project's tables (CVTComLib.cs.cs, CHTTcpLib.HTCLCodes) name them */
+/* Error codes, as the project's tables (DrameVo.ErrorTextsEN.cs, CHTTcpLib.HTCLCodes) name them */
 #define ERR_INVALID_DEVINDEX        ((int32_t)0xE0000002)
 #define ERR_LIB_OPEN                ((int32_t)0xE0000003)
 #define ERR_INVALID_PARAMETER       ((int32_t)0xE0000008)
