@@ -29,9 +29,7 @@ public partial class DrameVo
 		// Number-1 is the filler position only when exactly one character was added above.
 		if( kz == true ) cCommand[Number-1] = Add;
 
-		long n = cTcp.SendAndWaitOnAnswer(ref cCommand, Number, TimeOut);
-
-		return n;
+		return cTcp.SendAndWaitOnAnswer(ref cCommand, Number, TimeOut);
 	}
 	/// <summary>
 	/// Sends s with two trailing bytes Add1 and Add2 when s is shorter than Number, and waits up to
@@ -59,9 +57,7 @@ public partial class DrameVo
 			cCommand[Number-1] = Add2;
 		}
 
-		long n = cTcp.SendAndWaitOnAnswer(ref cCommand, Number, TimeOut);
-
-		return n;
+		return cTcp.SendAndWaitOnAnswer(ref cCommand, Number, TimeOut);
 	}
 	/// <summary>
 	/// Replaces characters in Name by Greek or special letters wherever the matching raw byte in
@@ -160,8 +156,7 @@ public partial class DrameVo
 	// Wandelt einen Float-Wert in den 16-Bit Wert für die Multichannel-Messungen
 	public UInt32 ConvertMultiChannelValue(float value)
 	{
-		UInt32 Value = HT_DeviceLib_ConvertMultiChannelValue(value);
-		return Value;
+		return HT_DeviceLib_ConvertMultiChannelValue(value);
 	}
 
 	// Oeffnet die RS232/RS485/USB/TCP Schnittstelle
@@ -1150,7 +1145,6 @@ public partial class DrameVo
 	public Int32 IfDeviceSupportSendPowerState(Int16 DevIdx)
 	{
 		_LastError = 0;
-		int n = 0;
 		if( _Device == null )
 		{
 			_LastError = unchecked((int)0xE0000017);
@@ -1167,8 +1161,7 @@ public partial class DrameVo
 			return _LastError;
 		}
 		// Returns the device layer's answer directly and leaves _LastError at 0.
-		n = DrameVo.HT_DeviceLib_If_Support_Command_AP(DevIdx);
-		return n;
+		return DrameVo.HT_DeviceLib_If_Support_Command_AP(DevIdx);
 	}
 
 	// Fordert den Batteriezustand vom Device ab
