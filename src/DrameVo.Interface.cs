@@ -492,7 +492,7 @@ public partial class DrameVo
 				no <<= 8;
 				no |= recBuf[2];
 				no <<= 8;
-				no |= (byte)recBuf[1];
+				no |= recBuf[1];
 				_Device[DevIdx].SerialNo = no;
 				// Das muss sofort geschehen, da es sonst beim Cnnektieren ein Problem gibt
 				DrameVo.HT_DeviceLib_SetDevSerialNumber(DevIdx, (Int32)no);
@@ -581,7 +581,7 @@ public partial class DrameVo
 				no <<= 8;
 				no |= recBuf[2];
 				no <<= 8;
-				no |= (byte)recBuf[1];
+				no |= recBuf[1];
 				_Device[DevIdx].SerialNo = no;
 				// Das muss sofort geschehen, da es sonst beim Cnnektieren ein Problem gibt
 				DrameVo.HT_DeviceLib_SetDevSerialNumber(DevIdx, (Int32)no);
