@@ -444,7 +444,7 @@ public partial class DrameVo
 		// Only an upper bound is checked; a negative DevIdx gets through to the array access.
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = nRet = unchecked((int)0xE0000002);
+			_LastError = nRet = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 			return nRet;
 		}
 		if( _InterfaceType == HTCL_TYP_INTERFACE.TCP )
@@ -542,7 +542,7 @@ public partial class DrameVo
 		}
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = nRet = unchecked((int)0xE0000002);
+			_LastError = nRet = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 			return nRet;
 		}
 		if( _InterfaceType == HTCL_TYP_INTERFACE.TCP )
@@ -637,7 +637,7 @@ public partial class DrameVo
 		}
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = unchecked((int)0xE0000002);
+			_LastError = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 			return 0;
 		}
 
@@ -667,7 +667,7 @@ public partial class DrameVo
 		}
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = unchecked((int)0xE0000002);
+			_LastError = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 			return 0;
 		}
 
@@ -697,7 +697,7 @@ public partial class DrameVo
 		}
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = unchecked((int)0xE0000002);
+			_LastError = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 			return 0;
 		}
 
@@ -730,7 +730,7 @@ public partial class DrameVo
 		}
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = unchecked((int)0xE0000002);
+			_LastError = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 			return sr;
 		}
 
@@ -781,7 +781,7 @@ public partial class DrameVo
 		}
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = unchecked((int)0xE0000002);
+			_LastError = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 			return sr;
 		}
 
@@ -819,7 +819,7 @@ public partial class DrameVo
 		}
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = unchecked((int)0xE0000002);
+			_LastError = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 			return _LastError;
 		}
 
@@ -850,7 +850,7 @@ public partial class DrameVo
 		}
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = unchecked((int)0xE0000002);
+			_LastError = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 			return _LastError;
 		}
 
@@ -881,7 +881,7 @@ public partial class DrameVo
 		}
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = unchecked((int)0xE0000002);
+			_LastError = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 			return _LastError;
 		}
 
@@ -912,7 +912,7 @@ public partial class DrameVo
 		}
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = unchecked((int)0xE0000002);
+			_LastError = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 			return _LastError;
 		}
 
@@ -939,7 +939,7 @@ public partial class DrameVo
 		}
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = unchecked((int)0xE0000002);
+			_LastError = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 			return _LastError;
 		}
 
@@ -964,7 +964,7 @@ public partial class DrameVo
 		}
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = unchecked((int)0xE0000002);
+			_LastError = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 			return _LastError;
 		}
 
@@ -989,7 +989,7 @@ public partial class DrameVo
 		}
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = unchecked((int)0xE0000002);
+			_LastError = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 			return _LastError;
 		}
 
@@ -1020,7 +1020,7 @@ public partial class DrameVo
 		}
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = unchecked((int)0xE0000002);
+			_LastError = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 			return _LastError;
 		}
 
@@ -1046,7 +1046,7 @@ public partial class DrameVo
 		}
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = unchecked((int)0xE0000002);
+			_LastError = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 			return _LastError;
 		}
 		// This checks the array bounds after the count check, with > so the index is strictly
@@ -1080,7 +1080,7 @@ public partial class DrameVo
 		}
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = unchecked((int)0xE0000002);
+			_LastError = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 			return _LastError;
 		}
 		if( _Device.Length > DevIdx )
@@ -1192,7 +1192,7 @@ public partial class DrameVo
 		// Überprüfen, ob DevIdx nicht zu groß ist!
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = n = unchecked((int)0xE0000002);
+			_LastError = n = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 			return n;
 		}
 		// This reads _Device[DevIdx] before any null or length check, so the interface must be
@@ -1253,7 +1253,7 @@ public partial class DrameVo
 		}
 		if( DevIdx >= _DeviceCounter )
 		{
-			n = unchecked((int)0xE0000002);
+			n = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 			_LastError = n;
 			return 0L;
 		}
