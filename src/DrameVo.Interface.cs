@@ -624,7 +624,7 @@ public partial class DrameVo
 		// Laenge ueberpruefen
 		if( _Device == null )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return 0;
 		}
 		// Uses < rather than <=, so DevIdx equal to the array length passes this test; the check
@@ -632,7 +632,7 @@ public partial class DrameVo
 		// open.
 		if( _Device.Length < DevIdx )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return 0;
 		}
 		if( DevIdx >= _DeviceCounter )
@@ -657,12 +657,12 @@ public partial class DrameVo
 		// Laenge ueberpruefen
 		if( _Device == null )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return 0;
 		}
 		if( _Device.Length < DevIdx )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return 0;
 		}
 		if( DevIdx >= _DeviceCounter )
@@ -687,12 +687,12 @@ public partial class DrameVo
 		// Laenge ueberpruefen
 		if( _Device == null )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return 0;
 		}
 		if( _Device.Length < DevIdx )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return 0;
 		}
 		if( DevIdx >= _DeviceCounter )
@@ -720,12 +720,12 @@ public partial class DrameVo
 		// Laenge ueberpruefen
 		if( _Device == null )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return sr;
 		}
 		if( _Device.Length < DevIdx )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return sr;
 		}
 		if( DevIdx >= _DeviceCounter )
@@ -771,12 +771,12 @@ public partial class DrameVo
 		// Länge überprüfen
 		if( _Device == null )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return sr;
 		}
 		if( _Device.Length < DevIdx )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return sr;
 		}
 		if( DevIdx >= _DeviceCounter )
@@ -807,14 +807,14 @@ public partial class DrameVo
 		// Laenge ueberpruefen
 		if( _Device == null )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			// Errors are returned in the same Int32 as the value, so callers must tell them apart
 			// by the negative 0xE... codes.
 			return _LastError;
 		}
 		if( _Device.Length < DevIdx )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		if( DevIdx >= _DeviceCounter )
@@ -828,7 +828,7 @@ public partial class DrameVo
 		{
 			return _Device[DevIdx].MaxMem;
 		}
-		_LastError = unchecked((int)0xE0000017);
+		_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 		return _LastError;
 	}
 
@@ -840,12 +840,12 @@ public partial class DrameVo
 		// Laenge ueberpruefen
 		if( _Device == null )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		if( _Device.Length < DevIdx )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		if( DevIdx >= _DeviceCounter )
@@ -859,7 +859,7 @@ public partial class DrameVo
 		{
 			return _Device[DevIdx].ADchannels;
 		}
-		_LastError = unchecked((int)0xE0000017);
+		_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 		return _LastError;
 	}
 
@@ -871,12 +871,12 @@ public partial class DrameVo
 		// Laenge ueberpruefen
 		if( _Device == null )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		if( _Device.Length < DevIdx )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		if( DevIdx >= _DeviceCounter )
@@ -890,7 +890,7 @@ public partial class DrameVo
 		{
 			return _Device[DevIdx].FRQchannels;
 		}
-		_LastError = unchecked((int)0xE0000017);
+		_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 		return _LastError;
 	}
 
@@ -902,12 +902,12 @@ public partial class DrameVo
 		// Laenge ueberpruefen
 		if( _Device == null )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		if( _Device.Length < DevIdx )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		if( DevIdx >= _DeviceCounter )
@@ -929,12 +929,12 @@ public partial class DrameVo
 		// Laenge ueberpruefen
 		if( _Device == null )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		if( _Device.Length < DevIdx )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		if( DevIdx >= _DeviceCounter )
@@ -954,12 +954,12 @@ public partial class DrameVo
 		// Laenge ueberpruefen
 		if( _Device == null )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		if( _Device.Length < DevIdx )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		if( DevIdx >= _DeviceCounter )
@@ -979,12 +979,12 @@ public partial class DrameVo
 		// Laenge ueberpruefen
 		if( _Device == null )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		if( _Device.Length < DevIdx )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		if( DevIdx >= _DeviceCounter )
@@ -998,7 +998,7 @@ public partial class DrameVo
 		{
 			return _Device[DevIdx].SizeReceiveBuf;
 		}
-		_LastError = unchecked((int)0xE0000017);
+		_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 		return _LastError;
 	}
 
@@ -1010,12 +1010,12 @@ public partial class DrameVo
 		// Laenge ueberpruefen
 		if( _Device == null )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		if( _Device.Length < DevIdx )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		if( DevIdx >= _DeviceCounter )
@@ -1029,7 +1029,7 @@ public partial class DrameVo
 		{
 			return _Device[DevIdx].SizeSendBuf;
 		}
-		_LastError = unchecked((int)0xE0000017);
+		_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 		return _LastError;
 	}
 
@@ -1041,7 +1041,7 @@ public partial class DrameVo
 		// Laenge ueberpruefen
 		if( _Device == null )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		if( DevIdx >= _DeviceCounter )
@@ -1058,11 +1058,11 @@ public partial class DrameVo
 			{
 				return _Device[DevIdx].USBMin;
 			}
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 		}
 		else
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 		}
 		return _LastError;
 	}
@@ -1075,7 +1075,7 @@ public partial class DrameVo
 		// Laenge ueberpruefen
 		if( _Device == null )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		if( DevIdx >= _DeviceCounter )
@@ -1090,11 +1090,11 @@ public partial class DrameVo
 			{
 				return _Device[DevIdx].RS232Min;
 			}
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 		}
 		else
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 		}
 		return _LastError;
 	}
@@ -1107,19 +1107,19 @@ public partial class DrameVo
 		// Laenge ueberpruefen
 		if( _Device == null )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return 0;
 		}
 		// Uses <= here, so the bounds check is strict; an index at or past the count also gives
 		// 0xE0000017, not 0xE0000002.
 		if( _Device.Length <= DevIdx )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return 0;
 		}
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return 0;
 		}
 
@@ -1147,17 +1147,17 @@ public partial class DrameVo
 		_LastError = 0;
 		if( _Device == null )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		if( _Device.Length <= DevIdx )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		if( DevIdx >= _DeviceCounter )
 		{
-			_LastError = unchecked((int)0xE0000017);
+			_LastError = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return _LastError;
 		}
 		// Returns the device layer's answer directly and leaves _LastError at 0.
@@ -1199,7 +1199,7 @@ public partial class DrameVo
 		// open.
 		if( _Device[DevIdx].kzValid == 0 )
 		{
-			_LastError = n = unchecked((int)0xE0000017);
+			_LastError = n = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			return n;
 		}
 		if( _Device.Length > DevIdx )
@@ -1223,12 +1223,12 @@ public partial class DrameVo
 			}
 			else
 			{
-				n = unchecked((int)0xE0000017);
+				n = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			}
 		}
 		else
 		{
-			n = unchecked((int)0xE0000017);
+			n = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 		}
 		_LastError = n;
 		return n;		// Liefert die Anzahl der OnlineChannels!
@@ -1241,13 +1241,13 @@ public partial class DrameVo
 
 		if( _Device == null )
 		{
-			n = unchecked((int)0xE0000017);
+			n = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			_LastError = n;
 			return 0L;
 		}
 		if( _Device.Length < DevIdx )
 		{
-			n = unchecked((int)0xE0000017);
+			n = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
 			_LastError = n;
 			return 0L;
 		}
