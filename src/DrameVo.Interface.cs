@@ -438,7 +438,7 @@ public partial class DrameVo
 		// A closed interface returns an error without updating _LastError.
 		if( kzInterfaceOpen == false )
 		{
-			nRet = unchecked((int)0xE0000003);
+			nRet = unchecked((int)ErrorCode.Not_Initialized);
 			return nRet;						// Sollte schon während der Initialisierung abgefangen werden
 		}
 		// Only an upper bound is checked; a negative DevIdx gets through to the array access.
@@ -537,7 +537,7 @@ public partial class DrameVo
 
 		if( kzInterfaceOpen == false )
 		{
-			nRet = unchecked((int)0xE0000003);
+			nRet = unchecked((int)ErrorCode.Not_Initialized);
 			return nRet;						// Sollte schon während der Initialisierung abgefangen werden
 		}
 		if( DevIdx >= _DeviceCounter )
