@@ -205,7 +205,7 @@ public partial class DrameVo
 				if( nRet == unchecked((int)0xE0001008) )
 					nRet = unchecked((int)0xE0000308);
 				else
-					nRet = unchecked((int)0xE0000005);
+					nRet = unchecked((int)CHTTcpLib.HTCLCodes.ERR_USB_INIT);
 			}
 		}
 		else if( _InterfaceType == HTCL_TYP_INTERFACE.TCP )
@@ -279,7 +279,7 @@ public partial class DrameVo
 				if( nRet == unchecked((int)0xE0001008) )
 					nRet = unchecked((int)0xE0000308);
 				else
-					nRet = unchecked((int)0xE0000005);
+					nRet = unchecked((int)CHTTcpLib.HTCLCodes.ERR_USB_INIT);
 			}
 		}
 		else if( _InterfaceType == HTCL_TYP_INTERFACE.TCP )
