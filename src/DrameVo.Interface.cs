@@ -713,7 +713,7 @@ public partial class DrameVo
 	public string GetDeviceName(Int16 DevIdx)
 	{
 		string		sr = "";
-		byte[]		ir = new byte[31];
+		byte[]		cName = new byte[31];
 
 		_LastError = 0;
 
@@ -737,19 +737,19 @@ public partial class DrameVo
 		// Wurde schon einmal nach den Kanälen gefragt??
 		if(_Device[DevIdx].kzValid == 1)
 		{
-			ir[0] = _Device[DevIdx].Name1; ir[1] = _Device[DevIdx].Name2; ir[2] = _Device[DevIdx].Name3; ir[3] = _Device[DevIdx].Name4;
-			ir[4] = _Device[DevIdx].Name5; ir[5] = _Device[DevIdx].Name6; ir[6] = _Device[DevIdx].Name7; ir[7] = _Device[DevIdx].Name8;
-			ir[8] = _Device[DevIdx].Name9; ir[9] = _Device[DevIdx].Name10; ir[10] = _Device[DevIdx].Name11; ir[11] = _Device[DevIdx].Name12;
-			ir[12] = _Device[DevIdx].Name13; ir[13] = _Device[DevIdx].Name14; ir[14] = _Device[DevIdx].Name15; ir[15] = _Device[DevIdx].Name16;
-			ir[16] = _Device[DevIdx].Name17; ir[17] = _Device[DevIdx].Name18; ir[18] = _Device[DevIdx].Name19; ir[19] = _Device[DevIdx].Name20;
-			ir[20] = _Device[DevIdx].Name21; ir[21] = _Device[DevIdx].Name22; ir[22] = _Device[DevIdx].Name23; ir[23] = _Device[DevIdx].Name24;
-			ir[24] = _Device[DevIdx].Name25; ir[25] = _Device[DevIdx].Name26; ir[26] = _Device[DevIdx].Name27; ir[27] = _Device[DevIdx].Name28;
-			ir[28] = _Device[DevIdx].Name29; ir[29] = _Device[DevIdx].Name30; ir[30] = _Device[DevIdx].Name31;
+			cName[0] = _Device[DevIdx].Name1; cName[1] = _Device[DevIdx].Name2; cName[2] = _Device[DevIdx].Name3; cName[3] = _Device[DevIdx].Name4;
+			cName[4] = _Device[DevIdx].Name5; cName[5] = _Device[DevIdx].Name6; cName[6] = _Device[DevIdx].Name7; cName[7] = _Device[DevIdx].Name8;
+			cName[8] = _Device[DevIdx].Name9; cName[9] = _Device[DevIdx].Name10; cName[10] = _Device[DevIdx].Name11; cName[11] = _Device[DevIdx].Name12;
+			cName[12] = _Device[DevIdx].Name13; cName[13] = _Device[DevIdx].Name14; cName[14] = _Device[DevIdx].Name15; cName[15] = _Device[DevIdx].Name16;
+			cName[16] = _Device[DevIdx].Name17; cName[17] = _Device[DevIdx].Name18; cName[18] = _Device[DevIdx].Name19; cName[19] = _Device[DevIdx].Name20;
+			cName[20] = _Device[DevIdx].Name21; cName[21] = _Device[DevIdx].Name22; cName[22] = _Device[DevIdx].Name23; cName[23] = _Device[DevIdx].Name24;
+			cName[24] = _Device[DevIdx].Name25; cName[25] = _Device[DevIdx].Name26; cName[26] = _Device[DevIdx].Name27; cName[27] = _Device[DevIdx].Name28;
+			cName[28] = _Device[DevIdx].Name29; cName[29] = _Device[DevIdx].Name30; cName[30] = _Device[DevIdx].Name31;
 			System.Text.Encoding	enc;
 			// Encoding 0 is the system default ANSI code page, so the name bytes are decoded
 			// according to the local system setting.
 			enc = System.Text.Encoding.GetEncoding(0);
-			sr = enc.GetString(ir);
+			sr = enc.GetString(cName);
 			// The name field is 31 bytes long; everything from the first NUL on is padding.
 			int len = sr.IndexOf('\0');				// Überschüßige Bytes aussortieren!
 			if( len >= 0 )
