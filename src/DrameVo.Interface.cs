@@ -790,10 +790,10 @@ public partial class DrameVo
 		{
 			// VersionsNo holds major and minor in its upper and lower four bits, e.g. 0x23 gives
 			// "2.3"; a non-zero VersionsLetter is appended, as in "2.3b".
-			Int16 n1 = (Int16)(_Device[DevIdx].VersionsNo >> 4);
-			Int16 n2 = (Int16)(_Device[DevIdx].VersionsNo & 0x0F);
+			Int16 major = (Int16)(_Device[DevIdx].VersionsNo >> 4);
+			Int16 minor = (Int16)(_Device[DevIdx].VersionsNo & 0x0F);
 			char  c  = (char)_Device[DevIdx].VersionsLetter;
-			sr = n1.ToString() + "." + n2.ToString();
+			sr = major.ToString() + "." + minor.ToString();
 			if( c != 0 ) sr = sr + c;
 		}
 		return sr;
