@@ -1026,10 +1026,10 @@ public partial class DrameVo {
 		// Code page 0 selects the system default ANSI code page.
 		var enc = System.Text.Encoding.GetEncoding( 0 );
 		String S = enc.GetString( NetVar);
-		int foo = S.IndexOf( '\0');
-		if ( foo >= 0 )
+		int nulPos = S.IndexOf( '\0');
+		if ( nulPos >= 0 )
 		{
-			S	= S.Substring( 0, foo);
+			S	= S.Substring( 0, nulPos);
 		}
 
 		AsciiToUnicode( ref S, ref NetVar, S.Length);
@@ -1053,10 +1053,10 @@ public partial class DrameVo {
 
 		var enc = System.Text.Encoding.GetEncoding( 0 );
 		String S = enc.GetString( tmpBuffer);
-		int foo = S.IndexOf( '\0');
-		if ( foo >= 0 )
+		int nulPos = S.IndexOf( '\0');
+		if ( nulPos >= 0 )
 		{
-			S	= S.Substring( 0, foo);
+			S	= S.Substring( 0, nulPos);
 		}
 
 		AsciiToUnicode( ref S, ref tmpBuffer, S.Length);
@@ -1158,10 +1158,10 @@ public partial class DrameVo {
 
 		var enc = System.Text.Encoding.GetEncoding( 0 );
 		String S = enc.GetString( NameOfChannel);
-		int foo = S.IndexOf( '\0');
-		if ( foo >= 0 )
+		int nulPos = S.IndexOf( '\0');
+		if ( nulPos >= 0 )
 		{
-			S	= S.Substring( 0, foo);
+			S	= S.Substring( 0, nulPos);
 		}
 
 		AsciiToUnicode( ref S, ref NameOfChannel, S.Length);
@@ -1319,10 +1319,10 @@ public partial class DrameVo {
 		string S = enc.GetString( ActLintabName);
 		_LastError = err;
 
-		int foo = S.IndexOf( '\0');
-		if ( foo >= 0 )
+		int nulPos = S.IndexOf( '\0');
+		if ( nulPos >= 0 )
 		{
-			S	= S.Substring( 0, foo);
+			S	= S.Substring( 0, nulPos);
 		}
 		return S;
 	}
@@ -1374,11 +1374,11 @@ public partial class DrameVo {
 			var enc = System.Text.Encoding.GetEncoding( 0 );
 			str = enc.GetString( ActLintabName);
 
-			int foo;
-			foo = str.IndexOf( '\0');
-			if ( foo >= 0 )
+			int nulPos;
+			nulPos = str.IndexOf( '\0');
+			if ( nulPos >= 0 )
 			{
-				str	= str.Substring( 0, foo);
+				str	= str.Substring( 0, nulPos);
 			}
 		}
 		_LastError = err;
