@@ -9,7 +9,7 @@ public partial class DrameVo {
 	/// <returns>array of supported coils, bit enumerated</returns>
 	unsafe public short [] GetChannelSupportedDioOutMode( short DevIdx,  short ChnIdx) {
 		int 	err			= 0;
-		short	nTmp;
+		short	nIdx;
 		short [] CoilID		= new short[20];
 		// An empty array is returned when the native call reports an error (err < 0), and
 		// _LastError holds the code.
@@ -24,12 +24,12 @@ public partial class DrameVo {
 			// The native call fills a zero-terminated list of at most 20 entries. The scan starts
 			// at 1, so the first entry is always kept even when it is 0, and an empty list still
 			// comes back with one element. With no 0 in the buffer the scan stops at the end of it.
-			for (nTmp = 1; nTmp < CoilID.Length && CoilID[nTmp] != 0; nTmp ++){}
+			for (nIdx = 1; nIdx < CoilID.Length && CoilID[nIdx] != 0; nIdx ++){}
 			// Example: a buffer of {3, 5, 9, 0, ...} stops the scan at 3 and returns {3, 5, 9}.
-			RetValue = new short [nTmp];
-			for ( nTmp = 0 ; nTmp < RetValue.Length ; nTmp ++)
+			RetValue = new short [nIdx];
+			for ( nIdx = 0 ; nIdx < RetValue.Length ; nIdx ++)
 			{
-				RetValue[nTmp] = CoilID[nTmp];
+				RetValue[nIdx] = CoilID[nIdx];
 			}
 		}
 
@@ -45,7 +45,7 @@ public partial class DrameVo {
 	/// <returns>an array of supported analog mode in byte coded format</returns>
 	unsafe public short [] GetChannelSupportedAnaOutMode( short DevIdx,  short ChnIdx) {
 		int 	err			= 0;
-		short	nTmp;
+		short	nIdx;
 		short [] FormatID	= new short[20];
 		short [] RetValue	= new short[0];
 
@@ -57,11 +57,11 @@ public partial class DrameVo {
 		{
 			// Same zero-terminated scan as for the coil list: the first entry is always taken, and
 			// a buffer with no 0 in its 20 entries is taken whole.
-			for (nTmp = 1; nTmp < FormatID.Length && FormatID[nTmp] != 0; nTmp ++){}
-			RetValue = new short [nTmp];
-			for ( nTmp = 0 ; nTmp < RetValue.Length ; nTmp ++)
+			for (nIdx = 1; nIdx < FormatID.Length && FormatID[nIdx] != 0; nIdx ++){}
+			RetValue = new short [nIdx];
+			for ( nIdx = 0 ; nIdx < RetValue.Length ; nIdx ++)
 			{
-				RetValue[nTmp] = FormatID[nTmp];
+				RetValue[nIdx] = FormatID[nIdx];
 			}
 		}
 
@@ -74,7 +74,7 @@ public partial class DrameVo {
 	/// </summary> 
 	unsafe public short [] GetCanSupportedFormat( short DevIdx,  short ChnIdx) {
 		int 	err			= 0;
-		short	nTmp;
+		short	nIdx;
 		short [] FormatID	= new short[20];
 		short [] RetValue	= new short[0];
 
@@ -86,11 +86,11 @@ public partial class DrameVo {
 		{
 			// Same zero-terminated scan over a buffer of 20 entries; the first entry is always
 			// kept.
-			for (nTmp = 1; nTmp < FormatID.Length && FormatID[nTmp] != 0; nTmp ++){}
-			RetValue = new short [nTmp];
-			for ( nTmp = 0 ; nTmp < RetValue.Length ; nTmp ++)
+			for (nIdx = 1; nIdx < FormatID.Length && FormatID[nIdx] != 0; nIdx ++){}
+			RetValue = new short [nIdx];
+			for ( nIdx = 0 ; nIdx < RetValue.Length ; nIdx ++)
 			{
-				RetValue[nTmp] = FormatID[nTmp];
+				RetValue[nIdx] = FormatID[nIdx];
 			}
 		}
 
@@ -103,7 +103,7 @@ public partial class DrameVo {
 	/// </summary> 
 	unsafe public short [] GetCanSupportedCalculation( short DevIdx,  short ChnIdx) {
 		int 	err			= 0;
-		short	nTmp;
+		short	nIdx;
 		short [] FormatID	= new short[20];
 		short [] RetValue	= new short[0];
 
@@ -115,11 +115,11 @@ public partial class DrameVo {
 		{
 			// Same zero-terminated scan over a buffer of 20 entries; the first entry is always
 			// kept.
-			for (nTmp = 1; nTmp < FormatID.Length && FormatID[nTmp] != 0; nTmp ++){}
-			RetValue = new short [nTmp];
-			for ( nTmp = 0 ; nTmp < RetValue.Length ; nTmp ++)
+			for (nIdx = 1; nIdx < FormatID.Length && FormatID[nIdx] != 0; nIdx ++){}
+			RetValue = new short [nIdx];
+			for ( nIdx = 0 ; nIdx < RetValue.Length ; nIdx ++)
 			{
-				RetValue[nTmp] = FormatID[nTmp];
+				RetValue[nIdx] = FormatID[nIdx];
 			}
 		}
 
