@@ -264,7 +264,7 @@ public partial class DrameVo {
 	unsafe public int ISDSRefresh( short DevIdx, ref ulong pISDSMask)
 	{
 		int 	err			= 0;
-		byte []	tmpAnswer;
+		byte []	Answer;
 
 		if ( DevIdx >= _DeviceCounter )
 		{
@@ -288,9 +288,9 @@ public partial class DrameVo {
 				_LastError	= err;
 				return err;
 			}
-			tmpAnswer = new byte[4000];
-			cTcp.GetReceiveBuffer( ref tmpAnswer, (short)lResult);
-			if ( tmpAnswer[1] != 0 )
+			Answer = new byte[4000];
+			cTcp.GetReceiveBuffer( ref Answer, (short)lResult);
+			if ( Answer[1] != 0 )
 			{
 				err = unchecked((int)ErrorCode.Copro_Failed);
 				_LastError	= err;
@@ -311,18 +311,18 @@ public partial class DrameVo {
 						_LastError	= err;
 						return err;
 					}
-					cTcp.GetReceiveBuffer( ref tmpAnswer, (short)lResult);
-					pISDSMask = tmpAnswer[1];
+					cTcp.GetReceiveBuffer( ref Answer, (short)lResult);
+					pISDSMask = Answer[1];
 					break;
 				default:
 					// The mask bytes start at offset 2, and 4 bytes of the reply are not mask
 					// bytes. They are folded in most significant byte first. Example: mask bytes
 					// 0x01 0x80 give 0x0180. More than 8 mask bytes would shift the first ones out
 					// of the ulong.
-					for (int nIdx = 0; nIdx < lResult - 4 && 2 + nIdx < tmpAnswer.Length; nIdx ++)
+					for (int nIdx = 0; nIdx < lResult - 4 && 2 + nIdx < Answer.Length; nIdx ++)
 					{
 						pISDSMask <<= 8;
-						pISDSMask |= tmpAnswer[2 + nIdx];
+						pISDSMask |= Answer[2 + nIdx];
 					}
 					break;
 			}
@@ -542,17 +542,17 @@ public partial class DrameVo {
 		// read channel parameter ------------------------------------------------------
 		if ( _InterfaceType == HTCL_TYP_INTERFACE.TCP)
 		{
-			byte [] tmpAnswer;
+			byte [] Answer;
 			long lResult;
 
 			// PKR command
 			lResult = SendAndWaitOnAnswer( "PKR", 4, (byte) ChnIdx, 5000 );
 			if ( lResult > 0 )
 			{
-				tmpAnswer = new byte[4000];
-				cTcp.GetReceiveBuffer( ref tmpAnswer, (short)lResult);
+				Answer = new byte[4000];
+				cTcp.GetReceiveBuffer( ref Answer, (short)lResult);
 
-				fixed ( byte *ptr = tmpAnswer)
+				fixed ( byte *ptr = Answer)
 				{
 					err = HT_DeviceLib_AnalyzeAnswerOnCommand_PKR( DevIdx, ptr,(short) ChnIdx);
 				}
@@ -575,9 +575,9 @@ public partial class DrameVo {
 							lResult = SendAndWaitOnAnswer( "PLR", 5, (byte) (ChnIdx), (byte) count, 5000 );
 							if ( lResult > 0 )
 							{
-								tmpAnswer = new byte[4000];
-								cTcp.GetReceiveBuffer( ref tmpAnswer, (short)lResult);
-								fixed ( byte *ptr = tmpAnswer)
+								Answer = new byte[4000];
+								cTcp.GetReceiveBuffer( ref Answer, (short)lResult);
+								fixed ( byte *ptr = Answer)
 								{
 									err = HT_DeviceLib_AnalyzeAnswerOnCommand_PLR( DevIdx, ptr, (short)(ChnIdx), count);
 								}
@@ -610,9 +610,9 @@ public partial class DrameVo {
 				// This call waits 1000 ms, while the other commands here wait 5000 ms.
 				if ( lResult > 0 )
 				{
-					tmpAnswer = new byte[4000];
-					cTcp.GetReceiveBuffer( ref tmpAnswer, (short)lResult);
-					fixed ( byte *ptr = tmpAnswer)
+					Answer = new byte[4000];
+					cTcp.GetReceiveBuffer( ref Answer, (short)lResult);
+					fixed ( byte *ptr = Answer)
 					{
 						err = HT_DeviceLib_AnalyzeCANChannel( DevIdx, ptr, ChnIdx);
 					}
@@ -634,10 +634,10 @@ public partial class DrameVo {
 				lResult = SendAndWaitOnAnswer( "PKTR", 5, (byte) ChnID, 5000 );
 				if ( lResult > 0 )
 				{
-					tmpAnswer = new byte[4000];
-					cTcp.GetReceiveBuffer( ref tmpAnswer, (short)lResult);
+					Answer = new byte[4000];
+					cTcp.GetReceiveBuffer( ref Answer, (short)lResult);
 
-					fixed ( byte *ptr = tmpAnswer)
+					fixed ( byte *ptr = Answer)
 					{
 						err = HT_DeviceLib_AnalyzeDIOChannel( DevIdx, ptr, ChnIdx);
 					}
@@ -657,9 +657,9 @@ public partial class DrameVo {
 				lResult = SendAndWaitOnAnswer( "PKAR", 5, (byte) ChnID, 5000 );
 				if ( lResult > 0 )
 				{
-					tmpAnswer = new byte[4000];
-					cTcp.GetReceiveBuffer( ref tmpAnswer, (short)lResult);
-					fixed ( byte *ptr = tmpAnswer)
+					Answer = new byte[4000];
+					cTcp.GetReceiveBuffer( ref Answer, (short)lResult);
+					fixed ( byte *ptr = Answer)
 					{
 						err = HT_DeviceLib_AnalyzeAAChannel( DevIdx, ptr, ChnIdx);
 					}
@@ -707,7 +707,7 @@ public partial class DrameVo {
 		// write channel parameter ------------------------------------------------------
 		if ( _InterfaceType == HTCL_TYP_INTERFACE.TCP)
 		{
-			byte [] tmpCommand = new byte[1000];
+			byte [] Command = new byte[1000];
 			long	lResult;
 
 			// at first write all linearisation tables
@@ -729,14 +729,14 @@ public partial class DrameVo {
 					for ( short count=0; count < 5; count ++)
 					{
 							// PLW
-							tmpCommand[0] = (byte)'P';
-							tmpCommand[1] = (byte)'L';
-							tmpCommand[2] = (byte)'W';
-							tmpCommand[3] = (byte) ChnIdx;
-							tmpCommand[4] = (byte)(count+1);
+							Command[0] = (byte)'P';
+							Command[1] = (byte)'L';
+							Command[2] = (byte)'W';
+							Command[3] = (byte) ChnIdx;
+							Command[4] = (byte)(count+1);
 
 							//Fill command string with parameter value
-							fixed (byte *ptr = &tmpCommand[5])
+							fixed (byte *ptr = &Command[5])
 							{
 								err = HT_DeviceLib_GetLinearisationStruct( DevIdx, ChnIdx, count, ptr, true);
 							}
@@ -744,7 +744,7 @@ public partial class DrameVo {
 							// the frame is 5 header bytes plus that length.
 							if ( err > 0 )
 							{
-								lResult = cTcp.SendAndWaitOnAnswer( ref tmpCommand, (err+5), 5000);
+								lResult = cTcp.SendAndWaitOnAnswer( ref Command, (err+5), 5000);
 								if ( lResult > 0 )
 								{
 									byte [] Answer = new byte[lResult+1];
@@ -772,15 +772,15 @@ public partial class DrameVo {
 			{
 				int dummy;
 
-				tmpCommand[0] = (byte)'P';
-				tmpCommand[1] = (byte)'K';
-				tmpCommand[2] = (byte)'C';
-				tmpCommand[3] = (byte)'W';
+				Command[0] = (byte)'P';
+				Command[1] = (byte)'K';
+				Command[2] = (byte)'C';
+				Command[3] = (byte)'W';
 				dummy = HT_DeviceLib_GetCanIdx( DevIdx, ChnIdx);
-				tmpCommand[4] = (byte) dummy;
+				Command[4] = (byte) dummy;
 
 				//Fill command string with parameter value
-				fixed (byte *ptr = &tmpCommand[5])
+				fixed (byte *ptr = &Command[5])
 				{
 					err = HT_DeviceLib_GetCanChannelStruct( DevIdx, ChnIdx, ptr, true);
 				}
@@ -790,7 +790,7 @@ public partial class DrameVo {
 					return err;
 				}
 
-				lResult = cTcp.SendAndWaitOnAnswer( ref tmpCommand, (err+5), 5000);
+				lResult = cTcp.SendAndWaitOnAnswer( ref Command, (err+5), 5000);
 				if ( lResult > 0 )
 				{
 					byte [] Answer = new byte[lResult+1];
@@ -804,25 +804,25 @@ public partial class DrameVo {
 				if ( HT_DeviceLib_IfDeviceSupportsCommand_PKCI( DevIdx))
 				{
 					// PKCI command
-					tmpCommand[0] = (byte)'P';
-					tmpCommand[1] = (byte)'K';
-					tmpCommand[2] = (byte)'C';
-					tmpCommand[3] = (byte)'I';
-					lResult = cTcp.SendAndWaitOnAnswer( ref tmpCommand, 4, 5000);
+					Command[0] = (byte)'P';
+					Command[1] = (byte)'K';
+					Command[2] = (byte)'C';
+					Command[3] = (byte)'I';
+					lResult = cTcp.SendAndWaitOnAnswer( ref Command, 4, 5000);
 				}
 			}
 
 			// Write DIO END OF SCALE VALUE first - byte of the commands can overlap with PKW command Destination Categorie
 			if ( HT_DeviceLib_IsDIOOutChannel( DevIdx, ChnIdx) == 1)
 			{
-				tmpCommand[0] = (byte)'P';
-				tmpCommand[1] = (byte)'K';
-				tmpCommand[2] = (byte)'T';
-				tmpCommand[3] = (byte)'W';
-				tmpCommand[4] = (byte) HT_DeviceLib_GetDioOutIndex( DevIdx, ChnIdx);
+				Command[0] = (byte)'P';
+				Command[1] = (byte)'K';
+				Command[2] = (byte)'T';
+				Command[3] = (byte)'W';
+				Command[4] = (byte) HT_DeviceLib_GetDioOutIndex( DevIdx, ChnIdx);
 			
 				//Fill command string with parameter value
-				fixed (byte *ptr = &tmpCommand[5])
+				fixed (byte *ptr = &Command[5])
 				{
 					err = HT_DeviceLib_GetDioChannelStruct( DevIdx, ChnIdx, ptr, true);
 				}
@@ -834,7 +834,7 @@ public partial class DrameVo {
 				}
 
 				// Only a missing answer counts as a failure here, and the status byte is not read.
-				lResult = cTcp.SendAndWaitOnAnswer( ref tmpCommand, (err+5), 5000);
+				lResult = cTcp.SendAndWaitOnAnswer( ref Command, (err+5), 5000);
 				if ( lResult <= 0 )
 				{
 					err = unchecked((int)0xE0000041);
@@ -846,14 +846,14 @@ public partial class DrameVo {
 			// Write AA END OF SCALE VALUE first - byte of the commands can overlap with PKW command Destination Categorie
 			if ( HT_DeviceLib_IsAAChannel( DevIdx, ChnIdx) == 1)
 			{
-				tmpCommand[0] = (byte)'P';
-				tmpCommand[1] = (byte)'K';
-				tmpCommand[2] = (byte)'A';
-				tmpCommand[3] = (byte)'W';
-				tmpCommand[4] = (byte) HT_DeviceLib_GetAnaOutIndex( DevIdx, ChnIdx);
+				Command[0] = (byte)'P';
+				Command[1] = (byte)'K';
+				Command[2] = (byte)'A';
+				Command[3] = (byte)'W';
+				Command[4] = (byte) HT_DeviceLib_GetAnaOutIndex( DevIdx, ChnIdx);
 			
 				//Fill command string with parameter value
-				fixed (byte *ptr = &tmpCommand[5])
+				fixed (byte *ptr = &Command[5])
 				{
 					err = HT_DeviceLib_GetAAChannelStruct( DevIdx, ChnIdx, ptr, true);
 				}
@@ -863,7 +863,7 @@ public partial class DrameVo {
 					return err;
 				}
 
-				lResult = cTcp.SendAndWaitOnAnswer( ref tmpCommand, (5 + err), 5000);
+				lResult = cTcp.SendAndWaitOnAnswer( ref Command, (5 + err), 5000);
 				if ( lResult <= 0 )
 				{
 					err = unchecked((int)0xE0000041);
@@ -884,20 +884,20 @@ public partial class DrameVo {
 			}
 
 			// PKW
-			tmpCommand[0] = (byte)'P';
-			tmpCommand[1] = (byte)'K';
-			tmpCommand[2] = (byte)'W';
-			tmpCommand[3] = (byte) ChnIdx;
+			Command[0] = (byte)'P';
+			Command[1] = (byte)'K';
+			Command[2] = (byte)'W';
+			Command[3] = (byte) ChnIdx;
 
 			//Fill command string with parameter value
-			fixed (byte *ptr = &tmpCommand[4])
+			fixed (byte *ptr = &Command[4])
 			{
 				err = HT_DeviceLib_BuildChannelStructForInstrument( DevIdx, ChnIdx, ptr);
 			}
 
 			if ( err > 0 )
 			{
-				lResult = cTcp.SendAndWaitOnAnswer( ref tmpCommand, (err+4), 5000);
+				lResult = cTcp.SendAndWaitOnAnswer( ref Command, (err+4), 5000);
 				if ( lResult > 0 )
 				{
 					byte [] Answer = new byte[lResult+1];
