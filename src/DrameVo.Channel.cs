@@ -1045,21 +1045,21 @@ public partial class DrameVo {
 		if (err != 0)	return "";
 
 
-		byte [] tmpBuffer = new byte[5];
-		fixed (byte *pVar = tmpBuffer)
+		byte [] VarBuffer = new byte[5];
+		fixed (byte *pVar = VarBuffer)
 		{
 			err = HT_DeviceLib_GetChannelVariable( DevIdx, ChnIdx, pVar);
 		}
 
 		var enc = System.Text.Encoding.GetEncoding( 0 );
-		String S = enc.GetString( tmpBuffer);
+		String S = enc.GetString( VarBuffer);
 		int nulPos = S.IndexOf( '\0');
 		if ( nulPos >= 0 )
 		{
 			S	= S.Substring( 0, nulPos);
 		}
 
-		AsciiToUnicode( ref S, ref tmpBuffer, S.Length);
+		AsciiToUnicode( ref S, ref VarBuffer, S.Length);
 
 		_LastError = err;
 		return S;
@@ -1106,16 +1106,16 @@ public partial class DrameVo {
 		err = TestParameter(DevIdx, ChnIdx);
 		if (err != 0)	return "";
 
-		byte [] tmpBuffer = new byte[11];
-		fixed (byte *pUnit = tmpBuffer)
+		byte [] UnitBuffer = new byte[11];
+		fixed (byte *pUnit = UnitBuffer)
 		{
 			err = HT_DeviceLib_GetChannelUnit( DevIdx, ChnIdx, pUnit );
 		}
 		var enc = System.Text.Encoding.GetEncoding( 0 );
-		String S = enc.GetString( tmpBuffer);
+		String S = enc.GetString( UnitBuffer);
 
 		int n;
-		for ( n=0; n < 11 && tmpBuffer[n] != 0; n ++){}
+		for ( n=0; n < 11 && UnitBuffer[n] != 0; n ++){}
 		if ( n < 11 )
 			S = S.Remove( n);
 
