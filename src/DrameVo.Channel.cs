@@ -770,14 +770,14 @@ public partial class DrameVo {
 			// write CAN Channel Destination first - byte of the commands can overlap with PKW command CAN channel type
 			if ( HT_DeviceLib_IsCANChannel( DevIdx, ChnIdx) == 1)
 			{
-				int dummy;
+				int CanIdx;
 
 				Command[0] = (byte)'P';
 				Command[1] = (byte)'K';
 				Command[2] = (byte)'C';
 				Command[3] = (byte)'W';
-				dummy = HT_DeviceLib_GetCanIdx( DevIdx, ChnIdx);
-				Command[4] = (byte) dummy;
+				CanIdx = HT_DeviceLib_GetCanIdx( DevIdx, ChnIdx);
+				Command[4] = (byte) CanIdx;
 
 				//Fill command string with parameter value
 				fixed (byte *ptr = &Command[5])
