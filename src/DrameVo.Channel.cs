@@ -1259,9 +1259,9 @@ public partial class DrameVo {
 
 		// Values must hold as many floats as the native call reads, because only the pointer is
 		// passed.
-		fixed (float *tmp = Values)
+		fixed (float *pValues = Values)
 		{
-			err = HT_DeviceLib_SetChannelCalvalues( DevIdx, ChnIdx, tmp);
+			err = HT_DeviceLib_SetChannelCalvalues( DevIdx, ChnIdx, pValues);
 		}
 
 		_LastError = err;
