@@ -554,7 +554,7 @@ public partial class DrameVo {
 
 				fixed ( byte *ptr = Answer)
 				{
-					err = HT_DeviceLib_AnalyzeAnswerOnCommand_PKR( DevIdx, ptr,(short) ChnIdx);
+					err = HT_DeviceLib_AnalyzeAnswerOnCommand_PKR( DevIdx, ptr, ChnIdx);
 				}
 
 				if ( err == 0 )
@@ -579,7 +579,7 @@ public partial class DrameVo {
 								cTcp.GetReceiveBuffer( ref Answer, (short)lResult);
 								fixed ( byte *ptr = Answer)
 								{
-									err = HT_DeviceLib_AnalyzeAnswerOnCommand_PLR( DevIdx, ptr, (short)(ChnIdx), count);
+									err = HT_DeviceLib_AnalyzeAnswerOnCommand_PLR( DevIdx, ptr, ChnIdx, count);
 								}
 							}
 							else
