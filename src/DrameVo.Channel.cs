@@ -584,7 +584,7 @@ public partial class DrameVo {
 							}
 							else
 							{
-								err = unchecked((int)0xE0000041);
+								err = unchecked((int)ErrorCode.Copro_Failed);
 								break;
 							}
 						}
@@ -593,7 +593,7 @@ public partial class DrameVo {
 			else
 			{
 				// No answer to "PKR" is a communication error.
-				err = unchecked((int)0xE0000041);
+				err = unchecked((int)ErrorCode.Copro_Failed);
 			}
 
 			// read CAN channel parameter
@@ -618,7 +618,7 @@ public partial class DrameVo {
 					}
 				}
 				else
-					err = unchecked((int)0xE0000041);
+					err = unchecked((int)ErrorCode.Copro_Failed);
 			}
 			
 			// read DIO channel parameter
@@ -643,7 +643,7 @@ public partial class DrameVo {
 					}
 				}
 				else
-					err = unchecked((int)0xE0000041);
+					err = unchecked((int)ErrorCode.Copro_Failed);
 			}
 
 			// read AA channel
@@ -665,7 +665,7 @@ public partial class DrameVo {
 					}
 				}
 				else
-					err = unchecked((int)0xE0000041);
+					err = unchecked((int)ErrorCode.Copro_Failed);
 			}
 		}
 		else
@@ -753,7 +753,7 @@ public partial class DrameVo {
 								}
 								else
 								{
-									err = unchecked((int)0xE0000041);
+									err = unchecked((int)ErrorCode.Copro_Failed);
 									break;
 								}
 							}
@@ -798,7 +798,7 @@ public partial class DrameVo {
 					err = ( Answer[1] != (int)ErrorCode.None) ? unchecked((int)ErrorCode.Copro_Failed) : 0;
 				}
 				else
-					err = unchecked((int)0xE0000041);
+					err = unchecked((int)ErrorCode.Copro_Failed);
 
 				// simulate the TxMask and RxAccept 32 - bit values for the download in the EEPROM
 				if ( HT_DeviceLib_IfDeviceSupportsCommand_PKCI( DevIdx))
@@ -837,7 +837,7 @@ public partial class DrameVo {
 				lResult = cTcp.SendAndWaitOnAnswer( ref Command, (err+5), 5000);
 				if ( lResult <= 0 )
 				{
-					err = unchecked((int)0xE0000041);
+					err = unchecked((int)ErrorCode.Copro_Failed);
 				}
 				else
 					err = 0;
@@ -866,7 +866,7 @@ public partial class DrameVo {
 				lResult = cTcp.SendAndWaitOnAnswer( ref Command, (5 + err), 5000);
 				if ( lResult <= 0 )
 				{
-					err = unchecked((int)0xE0000041);
+					err = unchecked((int)ErrorCode.Copro_Failed);
 				}
 				else
 				{
@@ -910,7 +910,7 @@ public partial class DrameVo {
 				{
 					// A missing answer to "PKW" is traced and returned as a communication error.
 					System.Diagnostics.Trace.Write("TCP/IP no answer on Command PKW was received");
-					err = unchecked((int)0xE0000041);
+					err = unchecked((int)ErrorCode.Copro_Failed);
 				}
 			}
 
