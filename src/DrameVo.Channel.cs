@@ -472,16 +472,16 @@ public partial class DrameVo {
 	// Test if DevIdx oder ChnIdx etc is valid -------------------------------------
 	private int TestParameter(short DevIdx, short ChnIdx)
 	{
-		ulong err=0;
+		int err=0;
 
 		// Is device class initialized ?
-		if (_Device == null)					err = 0xE0000017;
-		else if (_Device.Length < DevIdx)		err = 0xE0000017;	
+		if (_Device == null)					err = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);
+		else if (_Device.Length < DevIdx)		err = unchecked((int)CHTTcpLib.HTCLCodes.ERR_DEVICE_PARA_UNKNOWN);	
 
 		// Device is connected ?
-		else if	(DevIdx >= _DeviceCounter)		err = (ulong)ErrorCode.Not_Initialized;
+		else if	(DevIdx >= _DeviceCounter)		err = unchecked((int)ErrorCode.Not_Initialized);
 
-		_LastError = (int) err;
+		_LastError = err;
 		return _LastError;
 	}
 
