@@ -712,7 +712,6 @@ public partial class DrameVo {
 
 			// at first write all linearisation tables
 			int ChType;
-			bool ret;
 
 			ChType = HT_DeviceLib_GetChannelType( DevIdx, ChnIdx);
 			// Tables are written for types 1, 2 and 5 only, and only when the library accepts its
@@ -722,8 +721,7 @@ public partial class DrameVo {
 			{
 				// It´s not recommended to write the linearisation !!!
 				// ==> overwrites the lintable of the device! 
-				ret = HT_DeviceLib_AnalyzeLinTable( DevIdx) == 0;
-				if ( ret)
+				if ( HT_DeviceLib_AnalyzeLinTable( DevIdx) == 0)
 				{
 					// Five tables are written whatever the device reports it supports.
 					for ( short count=0; count < 5; count ++)
