@@ -495,12 +495,8 @@ public partial class DrameVo {
 	/// <param name="DevIdx">index to the connected device</param> 
 	/// <param name="TestFlag">test or not! Set or delete flag</param> 
 	public int TestParameterAfterEverySetParameter( short DevIdx,  bool TestFlag) {
-		int err	= 0;
-
 		// _LastError is left unchanged by this method.
-		err = HT_DeviceLib_TestParameterAfterEverySetParameter( DevIdx, TestFlag);
-
-		return err;
+		return HT_DeviceLib_TestParameterAfterEverySetParameter( DevIdx, TestFlag);
 	}
 
 
