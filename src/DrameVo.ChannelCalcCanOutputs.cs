@@ -1064,21 +1064,21 @@ public partial class DrameVo
 	public unsafe short[] GetDisplaySupportedContrasts(short DevIdx)
 	{
 		int Result;
-		short[] Raten = new short[20];
+		short[] Contrasts = new short[20];
 		short[] Resbuf = new short[0];
 		int I;
 		
-		fixed(short* pContrast = Raten)
+		fixed(short* pContrast = Contrasts)
 		{
 			Result = HT_DeviceLib_GetDisplaySupportedContrasts(DevIdx, pContrast);
 		}
 		if( Result >= 0 )
 		{
 			// 入力値内での最後の配列*pValを見つける
-			for( I = 1; I < Raten.Length && Raten[I] != 0; I++);
+			for( I = 1; I < Contrasts.Length && Contrasts[I] != 0; I++);
 			Resbuf = new short[I];
 			for( int l_Idx = 0; l_Idx < I; l_Idx++){
-				Resbuf[l_Idx] = Raten[l_Idx];
+				Resbuf[l_Idx] = Contrasts[l_Idx];
 			}
 		}
 		_LastError = Result;
@@ -1088,21 +1088,21 @@ public partial class DrameVo
 	public unsafe short[] GetDisplaySupportedSymbols(short DevIdx)
 	{
 		int Result;
-		short[] Raten = new short[20];
+		short[] Symbols = new short[20];
 		short[] Resbuf = new short[0];
 		int I;
 		
-		fixed(short* pSymbol = Raten)
+		fixed(short* pSymbol = Symbols)
 		{
 			Result = HT_DeviceLib_GetDisplaySupportedSymbols(DevIdx, pSymbol);
 		}
 		if( Result >= 0 )
 		{
 			// 入力値内での最後の配列*pValを見つける
-			for( I = 1; I < Raten.Length && Raten[I] != 0; I++);
+			for( I = 1; I < Symbols.Length && Symbols[I] != 0; I++);
 			Resbuf = new short[I];
 			for( int l_Idx = 0; l_Idx < I; l_Idx++){
-				Resbuf[l_Idx] = Raten[l_Idx];
+				Resbuf[l_Idx] = Symbols[l_Idx];
 			}
 		}
 		_LastError = Result;
@@ -1112,21 +1112,21 @@ public partial class DrameVo
 	public unsafe short[] GetDisplaySupportedMaxListElementsPerPage(short DevIdx)
 	{
 		int Result;
-		short[] Raten = new short[20];
+		short[] MaxListElements = new short[20];
 		short[] Resbuf = new short[0];
 		int I;
 		
-		fixed(short* pListElement = Raten)
+		fixed(short* pListElement = MaxListElements)
 		{
 			Result = HT_DeviceLib_GetDisplaySupportedMaxListElementsPerPage(DevIdx, pListElement);
 		}
 		if( Result >= 0 )
 		{
 			// 入力値内での最後の配列*pValを見つける
-			for( I = 1; I < Raten.Length && Raten[I] != 0; I++);
+			for( I = 1; I < MaxListElements.Length && MaxListElements[I] != 0; I++);
 			Resbuf = new short[I];
 			for( int l_Idx = 0; l_Idx < I; l_Idx++){
-				Resbuf[l_Idx] = Raten[l_Idx];
+				Resbuf[l_Idx] = MaxListElements[l_Idx];
 			}
 		}
 		_LastError = Result;
@@ -1136,21 +1136,21 @@ public partial class DrameVo
 	public unsafe short[] GetDisplaySupportedColors(short DevIdx)
 	{
 		int Result;
-		short[] Raten = new short[20];
+		short[] Colors = new short[20];
 		short[] Resbuf = new short[0];
 		int I;
 		
-		fixed(short* pSupportedColors = Raten)
+		fixed(short* pSupportedColors = Colors)
 		{
 			Result = HT_DeviceLib_GetDisplaySupportedColors(DevIdx, pSupportedColors);
 		}
 		if( Result >= 0 )
 		{
 			// 入力値内での最後の配列*pValを見つける
-			for( I = 1; I < Raten.Length && Raten[I] != 0; I++);
+			for( I = 1; I < Colors.Length && Colors[I] != 0; I++);
 			Resbuf = new short[I];
 			for( int l_Idx = 0; l_Idx < I; l_Idx++){
-				Resbuf[l_Idx] = Raten[l_Idx];
+				Resbuf[l_Idx] = Colors[l_Idx];
 			}
 		}
 		_LastError = Result;
@@ -1160,21 +1160,21 @@ public partial class DrameVo
 	public unsafe short[] GetDisplaySupportedPanels(short DevIdx)
 	{
 		int Result;
-		short[] Raten = new short[20];
+		short[] Panels = new short[20];
 		short[] Resbuf = new short[0];
 		int I;
 		
-		fixed(short* pPannel = Raten)
+		fixed(short* pPannel = Panels)
 		{
 			Result = HT_DeviceLib_GetDisplaySupportedPanels(DevIdx, pPannel);
 		}
 		if( Result >= 0 )
 		{
 			// 入力値内での最後の配列*pValを見つける
-			for( I = 1; I < Raten.Length && Raten[I] != 0; I++);
+			for( I = 1; I < Panels.Length && Panels[I] != 0; I++);
 			Resbuf = new short[I];
 			for( int l_Idx = 0; l_Idx < I; l_Idx++){
-				Resbuf[l_Idx] = Raten[l_Idx];
+				Resbuf[l_Idx] = Panels[l_Idx];
 			}
 		}
 		_LastError = Result;
