@@ -1185,25 +1185,21 @@ public partial class DrameVo
 	{
 		// The If* queries pass the native return straight through. They neither validate DevIdx
 		// nor update _LastError, so the last error from an earlier call stays in place.
-		int Result = HT_DeviceLib_IfDisplaySupportPanels(DevIdx);
-		return Result;
+		return HT_DeviceLib_IfDisplaySupportPanels(DevIdx);
 	}
 	
 	public int IfDisplaySupportMaxListElementsPerPage(short DevIdx)
 	{
-		int Result = HT_DeviceLib_IfDisplaySupportMaxListElementsPerPage(DevIdx);
-		return Result;
+		return HT_DeviceLib_IfDisplaySupportMaxListElementsPerPage(DevIdx);
 	}
 	
 	public int IfDisplaySupportSetPosition(short DevIdx)
 	{
-		int Result = HT_DeviceLib_IfDisplaySupportSetPosition(DevIdx);
-		return Result;
+		return HT_DeviceLib_IfDisplaySupportSetPosition(DevIdx);
 	}
 	
 	public int IfDisplaySupportRotation(short DevIdx)
 	{
-		int Result = HT_DeviceLib_IfDisplaySupportRotation(DevIdx);
-		return Result;
+		return HT_DeviceLib_IfDisplaySupportRotation(DevIdx);
 	}
 }
