@@ -46,22 +46,22 @@ public partial class DrameVo {
 	unsafe public short [] GetChannelSupportedAnaOutMode( short DevIdx,  short ChnIdx) {
 		int 	err			= 0;
 		short	nIdx;
-		short [] FormatID	= new short[20];
+		short [] ModeID	= new short[20];
 		short [] RetValue	= new short[0];
 
-		fixed ( short *pFormatID = FormatID)
+		fixed ( short *pModeID = ModeID)
 		{
-			err = HT_DeviceLib_GetChannelSupportedAnaOutMode( DevIdx, ChnIdx, pFormatID);
+			err = HT_DeviceLib_GetChannelSupportedAnaOutMode( DevIdx, ChnIdx, pModeID);
 		}
 		if ( err >= 0 )
 		{
 			// Same zero-terminated scan as for the coil list: the first entry is always taken, and
 			// a buffer with no 0 in its 20 entries is taken whole.
-			for (nIdx = 1; nIdx < FormatID.Length && FormatID[nIdx] != 0; nIdx ++){}
+			for (nIdx = 1; nIdx < ModeID.Length && ModeID[nIdx] != 0; nIdx ++){}
 			RetValue = new short [nIdx];
 			for ( nIdx = 0 ; nIdx < RetValue.Length ; nIdx ++)
 			{
-				RetValue[nIdx] = FormatID[nIdx];
+				RetValue[nIdx] = ModeID[nIdx];
 			}
 		}
 
@@ -104,22 +104,22 @@ public partial class DrameVo {
 	unsafe public short [] GetCanSupportedCalculation( short DevIdx,  short ChnIdx) {
 		int 	err			= 0;
 		short	nIdx;
-		short [] FormatID	= new short[20];
+		short [] CalcID	= new short[20];
 		short [] RetValue	= new short[0];
 
-		fixed ( short *pFormatID = FormatID)
+		fixed ( short *pCalcID = CalcID)
 		{
-			err = HT_DeviceLib_GetCanSupportedCalculation( DevIdx, ChnIdx, pFormatID);
+			err = HT_DeviceLib_GetCanSupportedCalculation( DevIdx, ChnIdx, pCalcID);
 		}
 		if ( err >= 0 )
 		{
 			// Same zero-terminated scan over a buffer of 20 entries; the first entry is always
 			// kept.
-			for (nIdx = 1; nIdx < FormatID.Length && FormatID[nIdx] != 0; nIdx ++){}
+			for (nIdx = 1; nIdx < CalcID.Length && CalcID[nIdx] != 0; nIdx ++){}
 			RetValue = new short [nIdx];
 			for ( nIdx = 0 ; nIdx < RetValue.Length ; nIdx ++)
 			{
-				RetValue[nIdx] = FormatID[nIdx];
+				RetValue[nIdx] = CalcID[nIdx];
 			}
 		}
 
