@@ -281,7 +281,7 @@ public partial class DrameVo {
 
 			// Over TCP, "PIA" starts the refresh. A second byte that is not 0 in the answer means
 			// the device refused it.
-			lResult = SendAndWaitOnAnswer( "PIA", 3, (byte) 0, 10000 );
+			lResult = SendAndWaitOnAnswer( "PIA", 3, 0, 10000 );
 			if ( lResult <= 0 )
 			{
 				err = unchecked((int)ErrorCode.Copro_Failed);
@@ -304,7 +304,7 @@ public partial class DrameVo {
 				case 0x3060:
 				case 0x3061:
 				case 0x3065:
-					lResult = SendAndWaitOnAnswer( "PI?", 3, (byte) 0, 5000 );
+					lResult = SendAndWaitOnAnswer( "PI?", 3, 0, 5000 );
 					if ( lResult <= 0 )
 					{
 						err = unchecked((int)ErrorCode.Copro_Failed);
