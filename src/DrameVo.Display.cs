@@ -55,8 +55,7 @@ using System;
 			// Only the upper bound is checked. A negative DevIdx passes through to the indexing
 			// and the native call.
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -72,8 +71,7 @@ using System;
 				// Szenario für TCP-Kommunikation
 
 				if (_Device[DevIdx].Type >= 12384 && _Device[DevIdx].Type <= 12390) {
-					ulong temp = HT_ERR_NOT_POSSIBLE;
-					_LastError = err = (int)temp;
+					_LastError = err = unchecked((int)HT_ERR_NOT_POSSIBLE);
 					return err;
 				}
 
@@ -268,8 +266,7 @@ using System;
 			// copied there from a DISPLAY_PAR structure are not sent.
 			int err;
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -282,8 +279,7 @@ using System;
             if (_InterfaceType == HTCL_TYP_INTERFACE.TCP) {
 
 				if (_Device[DevIdx].Type >= 12384 && _Device[DevIdx].Type <= 12390) {
-					ulong temp = HT_ERR_NOT_POSSIBLE;
-					_LastError = err = (int)temp;
+					_LastError = err = unchecked((int)HT_ERR_NOT_POSSIBLE);
 					return err;
 				}
 
@@ -315,8 +311,7 @@ using System;
 						// The byte at index 1 of the answer carries the device's status. Any
 						// nonzero value is reported as an invalid structure.
 						if (buf[1] != 0) {
-							ulong temp1 = HT_ERR_COMMAND_NECK_STRUCT_INVALID;
-							err = (int)temp1;
+							err = unchecked((int)HT_ERR_COMMAND_NECK_STRUCT_INVALID);
 						}else {
 							err = HT_ERR_LIB_HTComLib_NO_ERROR;
 						}
@@ -342,8 +337,7 @@ using System;
 
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -369,8 +363,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -400,8 +393,7 @@ using System;
 
 			if (DevIdx >= _DeviceCounter) {
 
-                ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-                _LastError = err = (int)temp;
+                _LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
                 return err;
             }
 
@@ -422,8 +414,7 @@ using System;
 
 			if (DevIdx >= _DeviceCounter) {
 
-                ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-                _LastError = err = (int)temp;
+                _LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
                 return err;
 			}
 			err = HT_DeviceLib_GetDisplayXChannel(DevIdx);
@@ -442,8 +433,7 @@ using System;
 
 			if (DevIdx >= _DeviceCounter) {
 
-                ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-                _LastError = err = (int)temp;
+                _LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
                 return err;
 			}
 
@@ -462,8 +452,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -482,8 +471,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -502,8 +490,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -522,8 +509,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -542,8 +528,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -562,8 +547,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -583,8 +567,7 @@ using System;
 
 			if (DevIdx >= _DeviceCounter) {
 
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -604,8 +587,7 @@ using System;
 
 			if (DevIdx >= _DeviceCounter) {
 
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -624,8 +606,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -644,8 +625,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -670,8 +650,7 @@ using System;
 			// array.
 			if (DevIdx >= _DeviceCounter) {
 
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return dummy;
 			}
 
@@ -694,16 +673,14 @@ using System;
 
 			if (DevIdx >= _DeviceCounter) {
 
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
 			// Equal minimum and maximum would give a zero span, so they are rejected. A minimum
 			// above the maximum is not checked here. Scal must have at least two elements.
 			if ((Scal[0] == Scal[1])) {
-				ulong temp1 = HT_ERR_DEV_PARREQ_VALUE_TOO_SMALL;
-				_LastError = err = (int)temp1;
+				_LastError = err = unchecked((int)HT_ERR_DEV_PARREQ_VALUE_TOO_SMALL);
 				return err;
 			}
 
@@ -727,8 +704,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -747,8 +723,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -768,8 +743,7 @@ using System;
 
 			if (DevIdx >= _DeviceCounter) {
 
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -789,8 +763,7 @@ using System;
 
 			if (DevIdx >= _DeviceCounter) {
 
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -810,8 +783,7 @@ using System;
 
 			if (DevIdx >= _DeviceCounter) {
 
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -830,8 +802,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -851,8 +822,7 @@ using System;
 
 			if (DevIdx >= _DeviceCounter) {
 
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -872,8 +842,7 @@ using System;
 
 			if (DevIdx >= _DeviceCounter) {
 
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -893,8 +862,7 @@ using System;
 
 			if (DevIdx >= _DeviceCounter) {
 
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -914,8 +882,7 @@ using System;
 
 			if (DevIdx >= _DeviceCounter) {
 
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -935,8 +902,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -958,8 +924,7 @@ using System;
 
 			if (DevIdx >= _DeviceCounter) {
 
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -978,8 +943,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -998,8 +962,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
