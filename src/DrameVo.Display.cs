@@ -91,7 +91,7 @@ using System;
                         err = HT_DeviceLib_AnalyzeAnswerOnCommand_PAR(DevIdx, cAnswer_Pointer);
                     }
 				}else {
-					err = unchecked((int)0xE0000041);
+					err = unchecked((int)ErrorCode.Copro_Failed);
 				}
 
 			}else {
@@ -316,7 +316,7 @@ using System;
 							err = HT_ERR_LIB_HTComLib_NO_ERROR;
 						}
 					}else {
-						err = unchecked((int)0xE0000041);
+						err = unchecked((int)ErrorCode.Copro_Failed);
 					}
 				}
 			}else {
