@@ -27,7 +27,7 @@ using System;
 			Display.Rate = 1000;
 			// All 64 channel entries of this device are filled, even when fewer channels are
 			// selected in the mask.
-			for (cIdx = 0; cIdx < 64; cIdx++) {
+			for (cIdx = 0; cIdx < MAX_CHN_PER_DEV; cIdx++) {
 				// The positions cycle 1..30. Channel 0 gets 1, channel 29 gets 30 and channel 30
 				// wraps back to 1, so positions repeat after 30 channels.
 				Display.ChannelPosition[DevIdx, cIdx] = Convert.ToByte((cIdx % 30) + 1);
@@ -179,7 +179,7 @@ using System;
 
 			// Fixed at 64 channels, matching the second dimension the per-channel arrays are
 			// indexed with.
-			for (idx = 0; idx < 64; idx++) {
+			for (idx = 0; idx < MAX_CHN_PER_DEV; idx++) {
 
 				// This array is discarded at once, because GetDisplayScaling returns a new array.
 				float[] scaling = new float[2];
