@@ -285,23 +285,23 @@ using System;
 
 				// Packet layout: the 3-byte "PAW" command, then the payload the native library
 				// writes from offset 3. The whole packet must fit in 1000 bytes.
-				byte[] cAnswer = new byte[1000];
-				cAnswer[0] = (byte)'P';
-				cAnswer[1] = (byte)'A';
-				cAnswer[2] = (byte)'W';
+				byte[] cCommand = new byte[1000];
+				cCommand[0] = (byte)'P';
+				cCommand[1] = (byte)'A';
+				cCommand[2] = (byte)'W';
                 // Only the part of the array after the command bytes is pinned, so the native
                 // builder cannot overwrite "PAW".
-                fixed (byte* cAnswer_Pointer = &cAnswer[3])
+                fixed (byte* cCommand_Pointer = &cCommand[3])
 				{
                     // A positive result is the payload length in bytes. The packet sent is that
                     // length plus the 3 command bytes.
-                    err = HT_DeviceLib_BuildDisplayStructForInstrument(DevIdx, cAnswer_Pointer);
+                    err = HT_DeviceLib_BuildDisplayStructForInstrument(DevIdx, cCommand_Pointer);
 				}
                     // If the builder returns 0 or a negative code, nothing is sent and that value
                     // is returned as it stands.
                     if (err > 0)
 				{
-					long rcvLng = cTcp.SendAndWaitOnAnswer(ref cAnswer, err + 3, 5000);
+					long rcvLng = cTcp.SendAndWaitOnAnswer(ref cCommand, err + 3, 5000);
 					// If no answer comes back, the method returns 0xE0000041 (communication error).
 					if (rcvLng > 0) {
 						// One byte more than the answer length is allocated, so buf[1] exists even
