@@ -642,7 +642,7 @@ using System;
 		{
 			// Element 0 receives the minimum and element 1 the maximum. On an out-of-range DevIdx,
 			// both stay 0.
-			float[] dummy = new float[2];
+			float[] scaling = new float[2];
 
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
@@ -651,15 +651,15 @@ using System;
 			if (DevIdx >= _DeviceCounter) {
 
 				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
-				return dummy;
+				return scaling;
 			}
 
-			fixed (float* DummyRef = dummy)
+			fixed (float* ScalingRef = scaling)
             {
-                err = HT_DeviceLib_GetDisplayScaling(DevIdx, ChnIdx, DummyRef);
+                err = HT_DeviceLib_GetDisplayScaling(DevIdx, ChnIdx, ScalingRef);
             }
             _LastError = err;
-            return dummy;
+            return scaling;
 		}
 
 		/// <summary>
