@@ -13,8 +13,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -33,8 +32,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -94,8 +92,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -228,8 +225,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -286,8 +282,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -307,8 +302,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -367,8 +361,7 @@ using System;
 
 			if (DevIdx >= _DeviceCounter) {
 
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -425,8 +418,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -483,8 +475,7 @@ using System;
 			// The bound here is a fixed 6, not _DeviceCounter, so this reset works before any
 			// device is counted. It also implies the per-device arrays hold 6 entries.
 			if (DevIdx >= 6) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -535,8 +526,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -697,8 +687,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -729,8 +718,7 @@ using System;
 
 			if (DevIdx >= _DeviceCounter) {
 
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -756,8 +744,7 @@ using System;
 
 			if (DevIdx >= _DeviceCounter) {
 
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -776,8 +763,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
@@ -800,8 +786,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
 			if (DevIdx >= _DeviceCounter) {
-				ulong temp = HT_ERR_DevIdx_OUT_OF_RANGE;
-				_LastError = err = (int)temp;
+				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
 
