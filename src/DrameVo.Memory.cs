@@ -474,7 +474,7 @@ using System;
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 			// The bound here is a fixed 6, not _DeviceCounter, so this reset works before any
 			// device is counted. It also implies the per-device arrays hold 6 entries.
-			if (DevIdx >= 6) {
+			if (DevIdx >= MAX_DEVICES) {
 				_LastError = err = unchecked((int)HT_ERR_DevIdx_OUT_OF_RANGE);
 				return err;
 			}
@@ -483,7 +483,7 @@ using System;
 			Mem.ChannelBits[DevIdx] = 3;
 			Mem.ChannelBitsSlowRate[DevIdx] = 0;
 
-			for (int i = 0; i < 64; i++) {
+			for (int i = 0; i < MAX_CHN_PER_DEV; i++) {
 				Mem.ChannelFactorRate2[DevIdx, i] = 1;
 			}
 
@@ -497,7 +497,7 @@ using System;
 
 			// All 6 trigger slots are reset here. FillMemoryStructWithParameter reads back only
 			// the first 4.
-			for (int i = 0; i < 6; i++) {
+			for (int i = 0; i < MAX_TRIGGER; i++) {
 				Mem.TriggerMode[i] = 0;
 				Mem.TriggerChannel[i] = (short)i;
 				Mem.TriggerCondition[i] = 0;
@@ -587,7 +587,7 @@ using System;
 
             // The per-channel factors are read first. A negative code for any of the 64 channels
             // stops the fill before the channel masks are touched.
-            for (short cIdx = 0; cIdx < 64; cIdx++) {
+            for (short cIdx = 0; cIdx < MAX_CHN_PER_DEV; cIdx++) {
                 err = GetMemoryChannelIndRateFactor(DevIdx, cIdx);
                 if (err < 0) {
                     return err;
