@@ -243,20 +243,20 @@ using System;
 		{
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
-			short[] TrgValue = new short[20];
+			short[] ModeValue = new short[20];
 			// Same scheme as the pretrigger list: a 20-slot buffer, a 0 terminator, and the first
 			// element always kept.
 			short[] OutPut = new short[0];
 
-			fixed (short* TrgValue_Ref = TrgValue)
+			fixed (short* ModeValue_Ref = ModeValue)
             {
-                err = HT_DeviceLib_GetMemorySupportedMode(DevIdx, TrgValue_Ref);
+                err = HT_DeviceLib_GetMemorySupportedMode(DevIdx, ModeValue_Ref);
             }
 
             if (err >= 0)
             {
                 int len = 1;
-                while ((len < TrgValue.Length && TrgValue[len] != 0))
+                while ((len < ModeValue.Length && ModeValue[len] != 0))
                 {
                     len += 1;
                 }
@@ -264,7 +264,7 @@ using System;
                 OutPut = new short[len];
                 for (int i = 0; i < len; i++)
                 {
-                    OutPut[i] = TrgValue[i];
+                    OutPut[i] = ModeValue[i];
                 }
             }
             _LastError = err;
@@ -380,19 +380,19 @@ using System;
 		{
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
-			uint[] ScanRate = new uint[30];
+			uint[] TimeValue = new uint[30];
 			// Same scheme as the scan-rate list: 30 slots, terminated by 0.
 			uint[] OutPut = new uint[0];
 
-			fixed (uint* ScanRate_Ref = ScanRate)
+			fixed (uint* TimeValue_Ref = TimeValue)
             {
-                err = HT_DeviceLib_GetMemorySupportedTimes(DevIdx, ScanRate_Ref);
+                err = HT_DeviceLib_GetMemorySupportedTimes(DevIdx, TimeValue_Ref);
             }
 
             if (err >= 0)
             {
                 int len = 1;
-                while ((len < ScanRate.Length && ScanRate[len] != 0))
+                while ((len < TimeValue.Length && TimeValue[len] != 0))
                 {
                     len += 1;
                 }
@@ -400,7 +400,7 @@ using System;
                 OutPut = new uint[len];
                 for (int i = 0; i < len; i++)
                 {
-                    OutPut[i] = ScanRate[i];
+                    OutPut[i] = TimeValue[i];
                 }
             }
             _LastError = err;
@@ -437,19 +437,19 @@ using System;
 		{
 			int err = HT_ERR_LIB_HTComLib_NO_ERROR;
 
-			uint[] ScanRate = new uint[30];
+			uint[] FactorValue = new uint[30];
 			// Same scheme as the scan-rate list: 30 slots, terminated by 0.
 			uint[] OutPut = new uint[0];
 
-			fixed (uint* ScanRate_Ref = ScanRate)
+			fixed (uint* FactorValue_Ref = FactorValue)
             {
-                err = HT_DeviceLib_GetMemorySupportedIndRateFactors(DevIdx, ScanRate_Ref);
+                err = HT_DeviceLib_GetMemorySupportedIndRateFactors(DevIdx, FactorValue_Ref);
             }
 
             if (err >= 0)
             {
                 int len = 1;
-                while ((len < ScanRate.Length && ScanRate[len] != 0))
+                while ((len < FactorValue.Length && FactorValue[len] != 0))
                 {
                     len += 1;
                 }
@@ -457,7 +457,7 @@ using System;
                 OutPut = new uint[len];
                 for (int i = 0; i < len; i++)
                 {
-                    OutPut[i] = ScanRate[i];
+                    OutPut[i] = FactorValue[i];
                 }
             }
             _LastError = err;
