@@ -5,15 +5,14 @@ using System.Text;
 public partial class DrameVo {
     /// <summary>
     /// Each memory accessor rejects DevIdx at or above _DeviceCounter before calling the driver.
-    /// The return value then holds HT_ERR_INVALID_PARAMETER cast to Int32, which is negative, so
+    /// The return value then holds HT_ERR_DevIdx_OUT_OF_RANGE cast to Int32, which is negative, so
     /// callers can tell it apart from a non-negative setting. The driver is not called in that
     /// case.
     /// </summary>
     public Int32 GetMemoryTime(short DevIdx) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         // On success, the driver's result is returned but _LastError is left as it was. Only the
@@ -25,8 +24,7 @@ public partial class DrameVo {
     public Int32 SetMemoryTime(short DevIdx, Int32 Time) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_SetMemoryTime(DevIdx, Time);
@@ -36,8 +34,7 @@ public partial class DrameVo {
     public Int32 GetMemoryScanRate(short DevIdx) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_GetMemoryScanRate(DevIdx);
@@ -47,8 +44,7 @@ public partial class DrameVo {
     public Int32 SetMemoryScanRate(short DevIdx, Int32 Rate) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_SetMemoryScanRate(DevIdx, Rate);
@@ -58,8 +54,7 @@ public partial class DrameVo {
     public Int32 GetMemoryScanRate2Factor(short DevIdx) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_GetMemoryScanRate2Factor(DevIdx);
@@ -69,8 +64,7 @@ public partial class DrameVo {
     public Int32 SetMemoryScanRate2Factor(short DevIdx, ushort Factor) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_SetMemoryScanRate2Factor(DevIdx, Factor);
@@ -84,8 +78,7 @@ public partial class DrameVo {
     public unsafe Int32 GetMemoryChannelsRate2(short DevIdx, ref UInt64 ChnMask) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         // A one-element array gives the driver a pinned address to write the 64-bit mask into. The
@@ -101,8 +94,7 @@ public partial class DrameVo {
     public Int32 SetMemoryChannelsRate2(short DevIdx, UInt64 ChnMask) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_SetMemoryChannelsRate2(DevIdx, ChnMask);
@@ -112,8 +104,7 @@ public partial class DrameVo {
     public Int32 GetMemoryTriggerLink(short DevIdx) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_GetMemoryTriggerLink(DevIdx);
@@ -123,8 +114,7 @@ public partial class DrameVo {
     public Int32 SetMemoryTriggerLink(short DevIdx, short Link) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_SetMemoryTriggerLink(DevIdx, Link);
@@ -134,8 +124,7 @@ public partial class DrameVo {
     public Int32 GetMemoryPretrigger(short DevIdx) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_GetMemoryPretrigger(DevIdx);
@@ -145,8 +134,7 @@ public partial class DrameVo {
     public Int32 SetMemoryPretrigger(short DevIdx, short Pretrigger) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_SetMemoryPretrigger(DevIdx, Pretrigger);
@@ -156,8 +144,7 @@ public partial class DrameVo {
     public Int32 GetMemoryTriggerMode(short DevIdx, short TrigIdx) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_GetMemoryTriggerMode(DevIdx, TrigIdx);
@@ -167,8 +154,7 @@ public partial class DrameVo {
     public Int32 SetMemoryTriggerMode(short DevIdx, short TrigIdx, short Mode) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_SetMemoryTriggerMode(DevIdx, TrigIdx, Mode);
@@ -178,8 +164,7 @@ public partial class DrameVo {
     public Int32 GetMemoryTriggerChannel(short DevIdx, short TrigIdx) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_GetMemoryTriggerChannel(DevIdx, TrigIdx);
@@ -189,8 +174,7 @@ public partial class DrameVo {
     public Int32 SetMemoryTriggerChannel(short DevIdx, short TrigIdx, short TrigChannelIdx) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_SetMemoryTriggerChannel(DevIdx, TrigIdx, TrigChannelIdx);
@@ -200,8 +184,7 @@ public partial class DrameVo {
     public Int32 GetMemoryTriggerCondition(short DevIdx, short TrigIdx) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_GetMemoryTriggerCondition(DevIdx, TrigIdx);
@@ -211,8 +194,7 @@ public partial class DrameVo {
     public Int32 SetMemoryTriggerCondition(short DevIdx, short TrigIdx, short Condition) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_SetMemoryTriggerCondition(DevIdx, TrigIdx, Condition);
@@ -226,8 +208,7 @@ public partial class DrameVo {
     public unsafe float GetMemoryTriggerValue(short DevIdx, short TrigIdx) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         // The element starts at 0, so a failing driver call that writes nothing yields 0.
@@ -242,8 +223,7 @@ public partial class DrameVo {
     public Int32 SetMemoryTriggerValue(short DevIdx, short TrigIdx, float Value) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_SetMemoryTriggerValue(DevIdx, TrigIdx, Value);
@@ -258,8 +238,7 @@ public partial class DrameVo {
                                                     ref ushort Hour, ref ushort Minute) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         fixed (ushort* pDay = &Day, pMonth = &Month, pYear = &Year, pHour = &Hour, pMinute = &Minute) {
@@ -272,8 +251,7 @@ public partial class DrameVo {
                                                     ushort Hour, ushort Minute) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_SetMemoryTriggerTime(DevIdx, TrigIdx, Day, Month, Year, Hour, Minute);
@@ -283,8 +261,7 @@ public partial class DrameVo {
     public Int32 GetMemoryMode(short DevIdx) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_GetMemoryMode(DevIdx);
@@ -294,8 +271,7 @@ public partial class DrameVo {
     public Int32 SetMemoryMode(short DevIdx, ushort Mode) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_SetMemoryMode(DevIdx, Mode);
@@ -305,8 +281,7 @@ public partial class DrameVo {
     public Int32 GetMemoryCycleDelay(short DevIdx) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_GetMemoryCycleDelay(DevIdx);
@@ -316,8 +291,7 @@ public partial class DrameVo {
     public Int32 SetMemoryCycleDelay(short DevIdx, ushort Delay) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         error = HT_DeviceLib_SetMemoryCycleDelay(DevIdx, Delay);
@@ -331,8 +305,7 @@ public partial class DrameVo {
     public unsafe String GetMemoryNote(short DevIdx) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return "";
         }
         byte[] note = new byte[288];
@@ -354,8 +327,7 @@ public partial class DrameVo {
     public unsafe String GetMemoryFilename(short DevIdx) {
         Int32 error = 0;
         if (DevIdx >= _DeviceCounter) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return "";
         }
         byte[] filename = new byte[52];
@@ -842,8 +814,7 @@ public partial class DrameVo {
     public Int32 ResetDeviceStruct(short DevIdx, ref DEVICE_PAR Dev) {
         Int32 error = 0;
         if (DevIdx >= 6) {
-            uint HT_ERR_INVALID_PARAMETER = 0xE0000002;
-            _LastError = error = (Int32)HT_ERR_INVALID_PARAMETER;
+            _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
         Dev.Language[DevIdx] = 1;
