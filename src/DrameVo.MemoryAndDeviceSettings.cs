@@ -813,7 +813,7 @@ public partial class DrameVo {
     /// </summary>
     public Int32 ResetDeviceStruct(short DevIdx, ref DEVICE_PAR Dev) {
         Int32 error = 0;
-        if (DevIdx >= 6) {
+        if (DevIdx >= MAX_DEVICES) {
             _LastError = error = unchecked((Int32)HT_ERR_DevIdx_OUT_OF_RANGE);
             return error;
         }
