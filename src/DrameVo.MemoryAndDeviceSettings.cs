@@ -83,11 +83,11 @@ public partial class DrameVo {
         }
         // A one-element array gives the driver a pinned address to write the 64-bit mask into. The
         // pin lasts only for the fixed block, so the value is copied out after it.
-        UInt64[] a = { 0 };
-        fixed (UInt64* point = a) {
+        UInt64[] chnMask = { 0 };
+        fixed (UInt64* point = chnMask) {
             error = HT_DeviceLib_GetMemoryChannelsRate2(DevIdx, point);
         }
-        ChnMask = a[0];
+        ChnMask = chnMask[0];
         return error;
     }
 
