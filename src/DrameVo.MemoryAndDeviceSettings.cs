@@ -337,10 +337,10 @@ public partial class DrameVo {
         String filename2;
         {
             Encoding enc = Encoding.GetEncoding(0);
-            int j;
+            int nulPos;
             filename2 = enc.GetString(filename);
-            j = filename2.IndexOf('\0');
-            if (j >= 0) { filename2 = filename2.Substring(0, j); }
+            nulPos = filename2.IndexOf('\0');
+            if (nulPos >= 0) { filename2 = filename2.Substring(0, nulPos); }
             _LastError = error;
             return filename2;
         }
@@ -1226,8 +1226,8 @@ public partial class DrameVo {
     // Returns the text of a driver buffer up to the first '\0'
     private static String TextUpToNul(byte[] text) {
         String s = Encoding.GetEncoding(0).GetString(text);
-        int j = s.IndexOf('\0');
-        return j >= 0 ? s.Substring(0, j) : s;
+        int nulPos = s.IndexOf('\0');
+        return nulPos >= 0 ? s.Substring(0, nulPos) : s;
     }
 
     // Converts "dd.MM.yyyy HH:mm" into the instrument's second counter
