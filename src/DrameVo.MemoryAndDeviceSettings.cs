@@ -354,25 +354,25 @@ public partial class DrameVo {
         Int32 error = 0;
         // The buffer starts all zero, so unused slots after the driver's entries already act as
         // end markers.
-        short[] l = new short[40];
-        short[] l2 = new short[0];
-        fixed (short* point = l) {
+        short[] list = new short[40];
+        short[] OutPut = new short[0];
+        fixed (short* point = list) {
             error = HT_DeviceLib_GetDeviceSupportedLanguages(DevIdx, point);
         }
         if (error >= 0) {
             int n;
             // The scan starts at 1, so entry 0 is always kept even when it is 0 itself. For {3, 5,
             // 0, ...} it stops at n = 2 and returns {3, 5}.
-            for (n = 1; n < l.Length && l[n] != 0; n++) { }
-            l2 = new short[n];
-            for (int i = 0; i < n; i++) { l2[i] = l[i]; }
+            for (n = 1; n < list.Length && list[n] != 0; n++) { }
+            OutPut = new short[n];
+            for (int i = 0; i < n; i++) { OutPut[i] = list[i]; }
             // Any non-negative status is reported as 0 here. The printer and baud-rate list
             // getters instead store the raw status.
             _LastError = 0;
         } else {
             _LastError = error;
         }
-        return l2;
+        return OutPut;
     }
 
     /// <summary>
@@ -381,40 +381,40 @@ public partial class DrameVo {
     /// </summary>
     public unsafe short[] GetDeviceSupportedAD_HW_Filter(short DevIdx) {
         Int32 error = 0;
-        short[] l = new short[20];
-        short[] l2 = new short[0];
-        fixed (short* point = l) {
+        short[] list = new short[20];
+        short[] OutPut = new short[0];
+        fixed (short* point = list) {
             error = HT_DeviceLib_GetDeviceSupportedAD_HW_Filter(DevIdx, point);
         }
         if (error >= 0) {
             int n;
-            for (n = 1; n < l.Length && l[n] != 0; n++) { }
-            l2 = new short[n];
-            for (int i = 0; i < n; i++) { l2[i] = l[i]; }
+            for (n = 1; n < list.Length && list[n] != 0; n++) { }
+            OutPut = new short[n];
+            for (int i = 0; i < n; i++) { OutPut[i] = list[i]; }
             _LastError = 0;
         } else {
             _LastError = error;
         }
-        return l2;
+        return OutPut;
     }
 
     public unsafe short[] GetDeviceChannelSupportedAD_HW_Filter(short DevIdx, short ChnIdx) {
         Int32 error = 0;
-        short[] l = new short[20];
-        short[] l2 = new short[0];
-        fixed (short* point = l) {
+        short[] list = new short[20];
+        short[] OutPut = new short[0];
+        fixed (short* point = list) {
             error = HT_DeviceLib_GetDeviceChannelSupportedAD_HW_Filter(DevIdx, ChnIdx, point);
         }
         if (error >= 0) {
             int n;
-            for (n = 1; n < l.Length && l[n] != 0; n++) { }
-            l2 = new short[n];
-            for (int i = 0; i < n; i++) { l2[i] = l[i]; }
+            for (n = 1; n < list.Length && list[n] != 0; n++) { }
+            OutPut = new short[n];
+            for (int i = 0; i < n; i++) { OutPut[i] = list[i]; }
             _LastError = 0;
         } else {
             _LastError = error;
         }
-        return l2;
+        return OutPut;
     }
 
     /// <summary>
@@ -423,40 +423,40 @@ public partial class DrameVo {
     /// </summary>
     public unsafe short[] GetDeviceSupportedAD_SW_Filter(short DevIdx) {
         Int32 error = 0;
-        short[] l = new short[20];
-        short[] l2 = new short[0];
-        fixed (short* point = l) {
+        short[] list = new short[20];
+        short[] OutPut = new short[0];
+        fixed (short* point = list) {
             error = HT_DeviceLib_GetDeviceSupportedAD_SW_Filter(DevIdx, 0, point);
         }
         if (error >= 0) {
             int n;
-            for (n = 1; n < l.Length && l[n] != 0; n++) { }
-            l2 = new short[n];
-            for (int i = 0; i < n; i++) { l2[i] = l[i]; }
+            for (n = 1; n < list.Length && list[n] != 0; n++) { }
+            OutPut = new short[n];
+            for (int i = 0; i < n; i++) { OutPut[i] = list[i]; }
             _LastError = 0;
         } else {
             _LastError = error;
         }
-        return l2;
+        return OutPut;
     }
 
     public unsafe short[] GetDeviceSupportedAD_SW_Filter(short DevIdx, short ChnIdx) {
         Int32 error = 0;
-        short[] l = new short[20];
-        short[] l2 = new short[0];
-        fixed (short* point = l) {
+        short[] list = new short[20];
+        short[] OutPut = new short[0];
+        fixed (short* point = list) {
             error = HT_DeviceLib_GetDeviceSupportedAD_SW_Filter(DevIdx, ChnIdx, point);
         }
         if (error >= 0) {
             int n;
-            for (n = 1; n < l.Length && l[n] != 0; n++) { }
-            l2 = new short[n];
-            for (int i = 0; i < n; i++) { l2[i] = l[i]; }
+            for (n = 1; n < list.Length && list[n] != 0; n++) { }
+            OutPut = new short[n];
+            for (int i = 0; i < n; i++) { OutPut[i] = list[i]; }
             _LastError = 0;
         } else {
             _LastError = error;
         }
-        return l2;
+        return OutPut;
     }
 
     /// <summary>
@@ -474,19 +474,19 @@ public partial class DrameVo {
     /// </summary>
     public unsafe short[] GetDeviceSupportedFRQ_Min_Filter(short DevIdx) {
         Int32 error = 0;
-        short[] l = new short[20];
-        short[] l2 = new short[0];
-        fixed (short* point = l) {
+        short[] list = new short[20];
+        short[] OutPut = new short[0];
+        fixed (short* point = list) {
             error = HT_DeviceLib_GetDeviceSupportedFRQ_Min_Filter(DevIdx, point);
         }
         if (error >= 0) {
             int n;
-            for (n = 1; n < l.Length && l[n] != 0; n++) { }
-            l2 = new short[n];
-            for (int i = 0; i < n; i++) { l2[i] = l[i]; }
+            for (n = 1; n < list.Length && list[n] != 0; n++) { }
+            OutPut = new short[n];
+            for (int i = 0; i < n; i++) { OutPut[i] = list[i]; }
         }
         _LastError = error;
-        return l2;
+        return OutPut;
     }
 
     /// <summary>
@@ -526,36 +526,36 @@ public partial class DrameVo {
 
     public unsafe short[] GetDeviceSupportedCanBaudrates(short DevIdx) {
         Int32 error = 0;
-        short[] l = new short[20];
-        short[] l2 = new short[0];
-        fixed (short* point = l) {
+        short[] list = new short[20];
+        short[] OutPut = new short[0];
+        fixed (short* point = list) {
             error = HT_DeviceLib_GetDeviceSupportedCanBaudrates(DevIdx, point);
         }
         if (error >= 0) {
             int n;
-            for (n = 1; n < l.Length && l[n] != 0; n++) { }
-            l2 = new short[n];
-            for (int i = 0; i < n; i++) { l2[i] = l[i]; }
+            for (n = 1; n < list.Length && list[n] != 0; n++) { }
+            OutPut = new short[n];
+            for (int i = 0; i < n; i++) { OutPut[i] = list[i]; }
         }
         _LastError = error;
-        return l2;
+        return OutPut;
     }
 
     public unsafe short[] GetDeviceSupportedRS232Baudrates(short DevIdx) {
         Int32 error = 0;
-        short[] l = new short[20];
-        short[] l2 = new short[0];
-        fixed (short* point = l) {
+        short[] list = new short[20];
+        short[] OutPut = new short[0];
+        fixed (short* point = list) {
             error = HT_DeviceLib_GetDeviceSupportedRS232Baudrates(DevIdx, point);
         }
         if (error >= 0) {
             int n;
-            for (n = 1; n < l.Length && l[n] != 0; n++) { }
-            l2 = new short[n];
-            for (int i = 0; i < n; i++) { l2[i] = l[i]; }
+            for (n = 1; n < list.Length && list[n] != 0; n++) { }
+            OutPut = new short[n];
+            for (int i = 0; i < n; i++) { OutPut[i] = list[i]; }
         }
         _LastError = error;
-        return l2;
+        return OutPut;
     }
 
     /// <summary>
@@ -692,36 +692,36 @@ public partial class DrameVo {
 
     public unsafe short[] GetDeviceSupportedPrinterControl(short DevIdx) {
         Int32 error = 0;
-        short[] l = new short[20];
-        short[] l2 = new short[0];
-        fixed (short* point = l) {
+        short[] list = new short[20];
+        short[] OutPut = new short[0];
+        fixed (short* point = list) {
             error = HT_DeviceLib_GetDeviceSupportedPrinterControl(DevIdx, point);
         }
         if (error >= 0) {
             int n;
-            for (n = 1; n < l.Length && l[n] != 0; n++) { }
-            l2 = new short[n];
-            for (int i = 0; i < n; i++) { l2[i] = l[i]; }
+            for (n = 1; n < list.Length && list[n] != 0; n++) { }
+            OutPut = new short[n];
+            for (int i = 0; i < n; i++) { OutPut[i] = list[i]; }
         }
         _LastError = error;
-        return l2;
+        return OutPut;
     }
 
     public unsafe short[] GetDeviceSupportedPrinterTypes(short DevIdx) {
         Int32 error = 0;
-        short[] l = new short[20];
-        short[] l2 = new short[0];
-        fixed (short* point = l) {
+        short[] list = new short[20];
+        short[] OutPut = new short[0];
+        fixed (short* point = list) {
             error = HT_DeviceLib_GetDeviceSupportedPrinterTypes(DevIdx, point);
         }
         if (error >= 0) {
             int n;
-            for (n = 1; n < l.Length && l[n] != 0; n++) { }
-            l2 = new short[n];
-            for (int i = 0; i < n; i++) { l2[i] = l[i]; }
+            for (n = 1; n < list.Length && list[n] != 0; n++) { }
+            OutPut = new short[n];
+            for (int i = 0; i < n; i++) { OutPut[i] = list[i]; }
         }
         _LastError = error;
-        return l2;
+        return OutPut;
     }
 
     public Int32 IfDeviceSupportHydrorunAuto(short DevIdx) {
