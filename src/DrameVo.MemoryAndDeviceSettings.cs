@@ -464,8 +464,7 @@ public partial class DrameVo {
     /// is not touched.
     /// </summary>
     public float GetChannelAD_SW_FilterConstant(short DevIdx, short ChnIdx) {
-        float fAnswer = HT_DeviceLib_GetChannelAD_SW_FilterConstant(DevIdx, ChnIdx);
-        return fAnswer;
+        return HT_DeviceLib_GetChannelAD_SW_FilterConstant(DevIdx, ChnIdx);
     }
 
     /// <summary>
