@@ -8,18 +8,13 @@ using System;
         private static string ErrorCodeToStringDE(int lrc)
         {
             // Returns the German user text for a result code, or an empty string for any code not
-            // listed below. Callers must treat an empty result as "no text known". The mask keeps
-            // only the low 32 bits of the widened value.
-            ulong mask = 0xffffffff;
-            // Casting a negative int to ulong sign-extends in the default unchecked context. For
-            // example, 0xE0000001 arrives as int -536870911 and becomes 0xFFFFFFFFE0000001, which
-            // matches no case label. In a checked context the same cast of a negative int throws
-            // OverflowException instead.
-            ulong Lrc = (ulong)lrc;
-            // After masking, 0xFFFFFFFFE0000001 is 0xE0000001 again, so every code with the top
-            // bit set reaches its label. Codes 0 to 4 pass through unchanged.
-            Lrc = Lrc & mask;
-            // The switch runs on ulong because labels such as 0xE0000001 are above int.MaxValue
+            // listed below. Callers must treat an empty result as "no text known".
+            // Casting a negative int to uint keeps its bits in the default unchecked context. For
+            // example, 0xE0000001 arrives as int -536870911 and becomes 0xE0000001 again, so every
+            // code with the top bit set reaches its label. Codes 0 to 4 pass through unchanged. In
+            // a checked context the same cast of a negative int throws OverflowException instead.
+            uint Lrc = (uint)lrc;
+            // The switch runs on uint because labels such as 0xE0000001 are above int.MaxValue
             // and can't be int constants. Label order has no effect on the result, and a value
             // listed twice fails to compile. Search the whole switch before adding a code, since
             // the groups are not kept in numeric order.
