@@ -1006,19 +1006,19 @@ public partial class DrameVo
 			uint value = Liste[ii];
 			// A value that is not a whole number of seconds stays in ms. Zero divides evenly at
 			// every step, so 0 falls through to "0 h".
-			if ((value % (uint)1000) != 0) {
+			if ((value % 1000) != 0) {
 				text[ii] = value.ToString() + " ms";
 			} else {
-				value /= (uint)1000;
-				if ((value % (uint)60) != 0) {
+				value /= 1000;
+				if ((value % 60) != 0) {
 					text[ii] = value.ToString() + " sec";
 				} else {
-					value /= (uint)60;
+					value /= 60;
 					// Hours are the largest unit, so 86400000 (one day) is shown as "24 h".
-					if ((value % (uint)60) != 0) {
+					if ((value % 60) != 0) {
 						text[ii] = value.ToString() + " min";
 					} else {
-						value /= (uint)60;
+						value /= 60;
 						text[ii] = value.ToString() + " h";
 					}
 				}
@@ -1036,14 +1036,14 @@ public partial class DrameVo
 		string[] text = new string[Liste.Length];
 		for (int ii = 0; ii < Liste.Length; ii++) {
 			uint value = Liste[ii];
-			if ((value % (uint)60) != 0) {
+			if ((value % 60) != 0) {
 				text[ii] = value.ToString() + " sec";
 			} else {
-				value /= (uint)60;
-				if ((value % (uint)60) != 0) {
+				value /= 60;
+				if ((value % 60) != 0) {
 					text[ii] = value.ToString() + " min";
 				} else {
-					value /= (uint)60;
+					value /= 60;
 					text[ii] = value.ToString() + " h";
 				}
 			}
