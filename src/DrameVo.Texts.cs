@@ -1054,18 +1054,18 @@ public partial class DrameVo
 	public static string IpAddressToString(uint IPAddress)
 	{
 		// 8 bit + 8 bit + 8 bit + 8 bit
-		ushort temp = (ushort)IPAddress;
-		temp = (ushort)(temp & 0xFF);
+		ushort byte0 = (ushort)IPAddress;
+		byte0 = (ushort)(byte0 & 0xFF);
 		// Each shift moves the next byte down; the truncation to ushort followed by the 0xFF mask
 		// keeps only that one byte.
-		ushort temp1 = (ushort)(IPAddress >> 8);
-		temp1 = (ushort)(temp1 & 0xFF);
-		ushort temp2 = (ushort)(IPAddress >> 16);
-		temp2 = (ushort)(temp2 & 0xFF);
-		ushort temp3 = (ushort)(IPAddress >> 24);
-		temp3 = (ushort)(temp3 & 0xFF);
+		ushort byte1 = (ushort)(IPAddress >> 8);
+		byte1 = (ushort)(byte1 & 0xFF);
+		ushort byte2 = (ushort)(IPAddress >> 16);
+		byte2 = (ushort)(byte2 & 0xFF);
+		ushort byte3 = (ushort)(IPAddress >> 24);
+		byte3 = (ushort)(byte3 & 0xFF);
 
-		var ret = temp.ToString() + "." + temp1.ToString() + "." + temp2.ToString() + "." + temp3.ToString();
+		var ret = byte0.ToString() + "." + byte1.ToString() + "." + byte2.ToString() + "." + byte3.ToString();
 		return ret;
 	}
 
