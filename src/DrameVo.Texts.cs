@@ -1065,8 +1065,7 @@ public partial class DrameVo
 		ushort byte3 = (ushort)(IPAddress >> 24);
 		byte3 = (ushort)(byte3 & 0xFF);
 
-		var ret = byte0.ToString() + "." + byte1.ToString() + "." + byte2.ToString() + "." + byte3.ToString();
-		return ret;
+		return byte0.ToString() + "." + byte1.ToString() + "." + byte2.ToString() + "." + byte3.ToString();
 	}
 
 	public static string ErrorCodeToString(int lrc)
