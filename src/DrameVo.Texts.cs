@@ -389,52 +389,52 @@ public partial class DrameVo
 	/// </summary>
 	public static string LanguageTypeToString(int Type)
 	{
-        var A = Type;
-        if (A == 1) {
+        var Lang = Type;
+        if (Lang == 1) {
             return "Deutsch";
-        } else if (A == 2) {
+        } else if (Lang == 2) {
             return "English";
-        } else if (A == 3) {
+        } else if (Lang == 3) {
             return "Francais";
-        } else if (A == 4) {
+        } else if (Lang == 4) {
             return "Italiano";
-        } else if (A == 5) {
+        } else if (Lang == 5) {
             return "Espanol";
-        } else if (A == 6) {
+        } else if (Lang == 6) {
             return "Dutch";
-        } else if (A == 8) {
+        } else if (Lang == 8) {
             return "Norsk";
-        } else if (A == 7) {
+        } else if (Lang == 7) {
             return "Svenska";
-        } else if (A == 21) {
+        } else if (Lang == 21) {
             return "Suomi";
-        } else if (A == 14) {
+        } else if (Lang == 14) {
             return "Dansk";
-        } else if (A == 19) {
+        } else if (Lang == 19) {
             return "ČEŠTINA";
-        } else if (A == 15) {
+        } else if (Lang == 15) {
             return "БЪЛГАРСКИ";
-        } else if (A == 16) {
+        } else if (Lang == 16) {
             return "ROMÂNĂ";
-        } else if (A == 20) {
+        } else if (Lang == 20) {
             return "ελληνική";
-        } else if (A == 17) {
+        } else if (Lang == 17) {
             return "Magyar";
-        } else if (A == 18) {
+        } else if (Lang == 18) {
             return "HRVATSKI";
-        } else if (A == 9) {
+        } else if (Lang == 9) {
             return "Polski";
-        } else if (A == 10) {
+        } else if (Lang == 10) {
             return "Türkçe";
-        } else if (A == 11) {
+        } else if (Lang == 11) {
             return "РУССКИЙ";
-        } else if (A == 12) {
+        } else if (Lang == 12) {
             return "中国话(Chinese)";
-        } else if (A == 13) {
+        } else if (Lang == 13) {
             return "한글(Korean)";
-        } else if (A == 22) {
+        } else if (Lang == 22) {
             return "Portuguese";
-        } else if (A == 99) { // TORREROProtoConst.USER_DEFINED
+        } else if (Lang == 99) { // TORREROProtoConst.USER_DEFINED
             return "User defined";
         } else {
             return "";
