@@ -562,9 +562,7 @@ public class CHTTcpLib
     public int SetDeviceType(ushort Type)
     {
     	DeviceType = Type;
-    	int res;
-    	res = HT_DeviceLib_SetInstrumentType(0,Type);
-    	return res;
+    	return HT_DeviceLib_SetInstrumentType(0,Type);
     }
     
     /* lowlevel Send and Receive functions ( without DLE ) */
@@ -848,9 +846,7 @@ public class CHTTcpLib
 		if(kz)
 			p[Number-1] = Add;
 
-		long rt = SendAndWaitOnAnswer( ref p,Number,TimeOut);
-
-		return rt;
+		return SendAndWaitOnAnswer( ref p,Number,TimeOut);
 	}
 	private long SendAndWaitOnAnswer(string s,int Number,byte Add1, byte Add2, int TimeOut)
 	{
@@ -872,9 +868,7 @@ public class CHTTcpLib
 			p[Number-1] = Add2;
 		}
 
-		long rt = SendAndWaitOnAnswer( ref p,Number,TimeOut);
-
-		return rt;
+		return SendAndWaitOnAnswer( ref p,Number,TimeOut);
 	}
     
     public void GetReceiveBuffer( ref byte[] p, short anzahl)
