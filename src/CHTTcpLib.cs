@@ -635,7 +635,7 @@ public class CHTTcpLib
             return (long)HTCLCodes.ERR_COMMUNICATION_TCP;
 		}
         kzSocketFunctionActive = false;
-		if(n == (int)j)
+		if(n == j)
 			return 0;
 		return (long)HTCLCodes.ERR_COMMUNICATION_TCP;
     }
