@@ -649,7 +649,7 @@ public class CHTTcpLib
 		if( (DebugMask & (int)DEBUGMASK.LIB_INFO ) != 0)
 			Trace.Write("CHTTcpLLib.DLL-> Receive()");
 		
-    	int rdCount,tt;
+    	int rdCount,rdCountTotal;
 
 		try
 		{
@@ -692,7 +692,7 @@ public class CHTTcpLib
         kzSocketFunctionActive = false;
 		if(rdCount >=0 )
 		{
-			tt = rdCount;
+			rdCountTotal = rdCount;
 			int i;
 			if(rdCount == 1 && TmpReceiveBuffer[TmpIdx] == 0xFF)
 				return -3;
@@ -791,7 +791,7 @@ public class CHTTcpLib
 							bcc ^= ReceiveBuffer[i++];
 					}
                 }
-                TmpIdx = tt;
+                TmpIdx = rdCountTotal;
             }
         }
         return -1;
