@@ -900,7 +900,7 @@ public class CHTTcpLib
 	
     public long Connect(string sIPadr, string sPassword )
     {
-		long SW_Tmp=0;
+		long ret=0;
 		bool kzError=false;
 		
 		this.SendBuffer = new byte[200];
@@ -1006,7 +1006,7 @@ public class CHTTcpLib
 
 		try
 		{
-			SW_Tmp = sock.Send(SendBuffer);
+			ret = sock.Send(SendBuffer);
 			if( (DebugMask & (int)DEBUGMASK.INTERNAL ) != 0)
 				Trace.Write("PASSWORD " + SendBuffer.Length.ToString());
 		}
@@ -1030,9 +1030,9 @@ public class CHTTcpLib
 			}
 			return (long)HTCLCodes.ERR_CONNECT;
 		}
-		if(SW_Tmp == SendBuffer.Length)
-			SW_Tmp = 0L;
-		if(SW_Tmp == 0)
+		if(ret == SendBuffer.Length)
+			ret = 0L;
+		if(ret == 0)
 		{
 			System.Threading.Thread.Sleep(550);
             sock.ReceiveTimeout = 1000;     
@@ -1053,11 +1053,11 @@ public class CHTTcpLib
 
         s = "?";
         SendBuffer = eEncoding.GetBytes(s);
-        SW_Tmp = (int)Send(ref SendBuffer, 1);
+        ret = (int)Send(ref SendBuffer, 1);
 
 		System.Threading.Thread.Sleep(100);
 
-		if(SW_Tmp == 0)
+		if(ret == 0)
 		{
 			try
 			{
@@ -1071,10 +1071,10 @@ public class CHTTcpLib
 			}
 			if(BytesReceived <= 0)
 			{
-				SW_Tmp = (long)HTCLCodes.ERR_COMMUNICATION_TCP;
+				ret = (long)HTCLCodes.ERR_COMMUNICATION_TCP;
 			}
 			else
-				SW_Tmp = 1; // HTCL_YES;
+				ret = 1; // HTCL_YES;
 		}
 		// clear buffer
         s = "B";
@@ -1090,7 +1090,7 @@ public class CHTTcpLib
             if ((DebugMask & (int)DEBUGMASK.INTERNAL) != 0)
                 Trace.Write("CHTTcpLib.DLL-> buffer is empty:" + e.Message);
         }
-		return SW_Tmp;
+		return ret;
     }
 
 	public long Disconnect()
