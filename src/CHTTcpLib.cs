@@ -1161,7 +1161,7 @@ public class CHTTcpLib
 		long rt;
 		
 		rt = SendAndWaitOnAnswer(ref buffer, 1, (int)Timeout.STD );
-		if(rt <= 0 || rt > (long)0xE0000000)
+		if(rt <= 0 || rt > (long)HTCLCodes.ERROR)
 		{
 			kzLibFunctionActive = false;
 			return (long)HTCLCodes.ERR_COMMUNICATION;
@@ -1182,7 +1182,7 @@ public class CHTTcpLib
 			eEncoding = System.Text.Encoding.GetEncoding(437);//IBM437 (ASCII)
 			buffer = eEncoding.GetBytes(s);
 			rt = SendAndWaitOnAnswer(ref buffer, 3, (int)Timeout.STD);
-			if(rt <= 0 ||  rt > (long)0xE0000000)
+			if(rt <= 0 ||  rt > (long)HTCLCodes.ERROR)
 			{
 				kzLibFunctionActive = false;
 				return (long)HTCLCodes.ERR_COMMUNICATION;
@@ -1202,7 +1202,7 @@ public class CHTTcpLib
 			eEncoding = System.Text.Encoding.GetEncoding(437);//IBM437 (ASCII)
 			buffer = eEncoding.GetBytes(s);
 			rt = SendAndWaitOnAnswer(ref buffer, 3, (int)Timeout.STD );
-			if(rt <= 0 ||  rt > (long)0xE0000000)
+			if(rt <= 0 ||  rt > (long)HTCLCodes.ERROR)
 			{
 				kzLibFunctionActive = false;
 				return (long)HTCLCodes.ERR_COMMUNICATION;
@@ -1318,7 +1318,7 @@ public class CHTTcpLib
 			eEncoding = System.Text.Encoding.GetEncoding(437);//IBM437 (ASCII)
 			buffer = eEncoding.GetBytes(s);
 			rt = SendAndWaitOnAnswer(ref buffer, 3, (int)Timeout.STD);
-			if(rt <= 0 ||  rt > (long)0xE0000000)
+			if(rt <= 0 ||  rt > (long)HTCLCodes.ERROR)
 			{
 				kzLibFunctionActive = false;
 				return (long)HTCLCodes.ERR_COMMUNICATION;
@@ -1338,7 +1338,7 @@ public class CHTTcpLib
 			eEncoding = System.Text.Encoding.GetEncoding(437);//IBM437 (ASCII)
 			buffer = eEncoding.GetBytes(s);
 			rt = SendAndWaitOnAnswer(ref buffer, 3, (int)Timeout.STD );
-			if(rt <= 0 ||  rt > (long)0xE0000000)
+			if(rt <= 0 ||  rt > (long)HTCLCodes.ERROR)
 			{
 				kzLibFunctionActive = false;
 				return (long)HTCLCodes.ERR_COMMUNICATION;
@@ -1902,7 +1902,7 @@ public class CHTTcpLib
 			buffer[length++] = (byte)((MemIdx+1) >> 8);
 
 		rt = SendAndWaitOnAnswer(ref buffer, length, (int)Timeout.STD);
-		if(rt <= 0 || rt > (long)0xE0000000)
+		if(rt <= 0 || rt > (long)HTCLCodes.ERROR)
 		{
 			kzLibFunctionActive = false;
 			return (long)HTCLCodes.ERR_COMMUNICATION;
@@ -1931,7 +1931,7 @@ public class CHTTcpLib
 				buffer[length++] = (byte)((MemIdx+1) >> 8);
 
 			rt = SendAndWaitOnAnswer(ref buffer, length, (int)Timeout.STD);
-			if(rt <= 0 || rt > (long)0xE0000000)
+			if(rt <= 0 || rt > (long)HTCLCodes.ERROR)
 			{
 				kzLibFunctionActive = false;
 				return (long)HTCLCodes.ERR_COMMUNICATION;
