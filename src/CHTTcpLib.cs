@@ -1613,8 +1613,8 @@ public class CHTTcpLib
 		long DelayTime;
 		while( kzMeasuringAktiv )
         {
-			DelayTime = (long)Time - (stopWatch.ElapsedMilliseconds - TickTime);
-			if(DelayTime > 1 && DelayTime <= (long)Time)
+			DelayTime = Time - (stopWatch.ElapsedMilliseconds - TickTime);
+			if(DelayTime > 1 && DelayTime <= Time)
 				Thread.Sleep( (int)DelayTime );
 			else
 				Thread.Sleep( 1 );
