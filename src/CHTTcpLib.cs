@@ -1922,7 +1922,7 @@ public class CHTTcpLib
 		if(ret == 1)
 		{
 			length = 0;
-			if((DeviceType & 0xfff0) == 0x3060)
+			if((DeviceType & 0xfff0) == (int)DevKonstanten.HT_3060)
 				buffer[length++] = (byte)'X';
 			buffer[length++] = (byte)'M';
 			buffer[length++] = (byte)'U';
@@ -2113,7 +2113,7 @@ public class CHTTcpLib
 				// if it is a HT-5060 device send transfer command
                 // in HT-5060, we will first get the data from the SD card to internal flash, then start to download
                 // while HT-3060 will directly read from flash. 
-				if(DeviceType == 0x5060)
+				if(DeviceType == (int)DevKonstanten.HT_5060)
 				{
 					MemBuffer[0] = (byte)'M';
 					MemBuffer[1] = (byte)'C';
@@ -2936,7 +2936,7 @@ public class CHTTcpLib
 				buffer[3] = minute;
 				buffer[4] = sekunde;
 				
-				if( DeviceType == 0x5060 )
+				if( DeviceType == (int)DevKonstanten.HT_5060 )
 				{
 					r = (int)SendAndWaitOnAnswer(ref buffer, 5, (int)Timeout.STD );
 					if(r <= 0)
