@@ -2038,7 +2038,7 @@ public class CHTTcpLib
 			{
 		        SendLen = HT_DeviceLib_CreateTransferCommand(p,MemSlct[SlctIndex],_IstRecords+1, (short)AnzSaetze);
 		    }
-		    ret = SendAndWaitOnAnswer(ref SendBuffer, SendLen , 10000);
+		    ret = SendAndWaitOnAnswer(ref SendBuffer, SendLen , (int)Timeout.LONG);
 			if( ret != (AnzSaetze * sizeRec) + 2 )
 			{
 				SendAttempt++;
@@ -2125,7 +2125,7 @@ public class CHTTcpLib
 					short a;
 					while(kzThreadAktiv && !kzCancelMemoryTransfer)
 					{
-						ret = SendAndWaitOnAnswer(ref MemBuffer,length,5000);
+						ret = SendAndWaitOnAnswer(ref MemBuffer,length,(int)Timeout.STD);
 						if( ret > 0)
 						{
 							a = ReceiveBuffer[2];
@@ -2224,7 +2224,7 @@ public class CHTTcpLib
 				MemBuffer[2] = (byte)'S';
 				MemBuffer[3] = (byte)(MemSlct[SlctIndex]);
 				MemBuffer[4] = (byte)((MemSlct[SlctIndex]) >> 8);
-				length = SendAndWaitOnAnswer(ref MemBuffer,5, 5000);
+				length = SendAndWaitOnAnswer(ref MemBuffer,5, (int)Timeout.STD);
 				bool kzFound = (length > 2) && (ReceiveBuffer[1] == 0);
 				
 				if( kzFound )
@@ -2255,7 +2255,7 @@ public class CHTTcpLib
 						MemBuffer[9] = (byte)RequestSize;
 						MemBuffer[10] = (byte)(RequestSize >> 8);
 
-						length = SendAndWaitOnAnswer(ref MemBuffer,11,5000);
+						length = SendAndWaitOnAnswer(ref MemBuffer,11,(int)Timeout.STD);
 						if(length == (RequestSize + 2))
 						{
 							fixed (byte* p = ReceiveBuffer)
@@ -2291,7 +2291,7 @@ public class CHTTcpLib
 				MemBuffer[0] = (byte)'F';
 				MemBuffer[1] = (byte)'M';
 				MemBuffer[2] = (byte)'C';
-				length = SendAndWaitOnAnswer(ref MemBuffer,3,5000);
+				length = SendAndWaitOnAnswer(ref MemBuffer,3,(int)Timeout.STD);
 
 				if(!kzFound || Offset < TotalSize)
 				{
