@@ -2308,7 +2308,7 @@ public class CHTTcpLib
 				break;
         }
         
-        HT_DeviceLib_InformFileTransferState((short)SlctIndex, (int)0, (int)0);
+        HT_DeviceLib_InformFileTransferState((short)SlctIndex, 0, 0);
         
 		// update error status of all remain slots in the List
 		if(kzCancelMemoryTransfer)
