@@ -2444,8 +2444,7 @@ public class CHTTcpLib
 		long length = SendAndWaitOnAnswer(ref buffer,3,(int)Timeout.STD);
 		if( length <= 0 )
 		{
-			ulong tmp = (ulong)HTCLCodes.ERR_COMMUNICATION;
-			ret = (int)tmp;
+			ret = unchecked((int)HTCLCodes.ERR_COMMUNICATION);
 		}
 		else
 		{
@@ -2486,15 +2485,13 @@ public class CHTTcpLib
 			if(rt <= 0)
 			{
 				
-			    ulong tmp = (ulong)HTCLCodes.ERR_COMMUNICATION;
-				ret = (int)tmp;
+				ret = unchecked((int)HTCLCodes.ERR_COMMUNICATION);
 			}
 			else
 			{
 				if(ReceiveBuffer[1] != 0)
 				{
-				    ulong tmp = (ulong)HTCLCodes.ERR_FUNCTION_REJECTED;
-					ret = (int)tmp;
+					ret = unchecked((int)HTCLCodes.ERR_FUNCTION_REJECTED);
 					
 				}
 				else
@@ -2530,8 +2527,7 @@ public class CHTTcpLib
 		rt = SendAndWaitOnAnswer(ref buffer,4, (int)Timeout.LONG);
 		if(rt <= 0)
 		{
-		    ulong tmp = (ulong)HTCLCodes.ERR_COMMUNICATION;
-			ret= (int)tmp;
+			ret= unchecked((int)HTCLCodes.ERR_COMMUNICATION);
 		}
 		else
 		{
@@ -2539,8 +2535,7 @@ public class CHTTcpLib
 			num |= ReceiveBuffer[1];
 		    if (num != 1)
 			{
-    	   		ulong tmp = (ulong)HTCLCodes.ERR_START_MEMORY;
-				ret = (int)tmp;
+				ret = unchecked((int)HTCLCodes.ERR_START_MEMORY);
 			}
     		else
     		{
@@ -2587,8 +2582,7 @@ public class CHTTcpLib
 		}
 		else
 		{
-		    ulong tmp = (ulong)HTCLCodes.ERR_COMMUNICATION;
-			ret= (int)tmp;
+			ret= unchecked((int)HTCLCodes.ERR_COMMUNICATION);
 		}
 
 		kzLibFunctionActive = false;
@@ -2627,8 +2621,7 @@ public class CHTTcpLib
 		}
 		else
 		{
-		    ulong tmp = (ulong)HTCLCodes.ERR_COMMUNICATION;
-			ret= (int)tmp;
+			ret= unchecked((int)HTCLCodes.ERR_COMMUNICATION);
 		}
 		
 		kzLibFunctionActive = false;
@@ -2701,8 +2694,7 @@ public class CHTTcpLib
 	        }
 	        else
 	        {
-			    ulong tmp = (ulong)HTCLCodes.ERR_COMMUNICATION;
-				ret = (int)tmp;
+				ret = unchecked((int)HTCLCodes.ERR_COMMUNICATION);
 	        }
     	}
 
