@@ -2553,8 +2553,7 @@ public class CHTTcpLib
 		if( (DebugMask & (int)DEBUGMASK.LIB_INFO ) != 0)
 			Trace.Write("CHTTcpLib.DLL-> StartMemory()");
 		
-    	long ret = StartMemory( 0 );
-    	return ret;
+    	return StartMemory( 0 );
     }
     
     
@@ -2593,8 +2592,7 @@ public class CHTTcpLib
 		if( (DebugMask & (int)DEBUGMASK.LIB_INFO ) != 0)
 			Trace.Write("CHTTcpLib.DLL-> StopMemoryAllDevices()");
 
-    	long ret = StopMemory( 0 );
-    	return ret;
+    	return StopMemory( 0 );
     }
 
     
@@ -2632,8 +2630,7 @@ public class CHTTcpLib
 		if( (DebugMask & (int)DEBUGMASK.LIB_INFO ) != 0)
 			Trace.Write("CHTTcpLib.DLL-> TriggerMemoryAllDevices()");
 
-    	long ret = TriggerMemory( 0 );
-    	return ret;
+    	return TriggerMemory( 0 );
     }
     public unsafe long GetMemoryStatus( short DevIdx, ref short State, ref short Progress)
     {
@@ -2739,8 +2736,7 @@ public class CHTTcpLib
 		if( (DebugMask & (int)DEBUGMASK.LIB_INFO ) != 0)
 			Trace.Write("CHTTcpLib.DLL-> DeleteMemoryAllDevices()");
 
-    	long ret = DeleteMemory( 0, 1, 9 );
-    	return ret;
+    	return DeleteMemory( 0, 1, 9 );
     }
     public unsafe long ReadDeviceParameter( short DevIdx)
     {
