@@ -2680,7 +2680,7 @@ public class CHTTcpLib
 		            if(ReceiveBuffer[1] == (byte)HTCL_MEMORY_STATE.RECORDING)
 		            {
 		            	State = (short)HTCL_MEMORY_STATE.RECORDING;
-			            Progress = (short)ReceiveBuffer[2];
+			            Progress = ReceiveBuffer[2];
 		            }
 	            }
 	            if((ReceiveBuffer[4] == 1) && (ReceiveBuffer[5] > 0))
