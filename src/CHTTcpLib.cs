@@ -2753,7 +2753,7 @@ public class CHTTcpLib
 		// Z-Command
 		if ( HT_DeviceLib_IfSupportCommand_Z ( DevIdx ) )
 		{
-			length = SendAndWaitOnAnswer ("Z",1,(byte)0, (int)Timeout.STD );
+			length = SendAndWaitOnAnswer ("Z",1,0, (int)Timeout.STD );
 			if(length > 0)
 			{
 				fixed (byte* p = ReceiveBuffer)
@@ -2765,7 +2765,7 @@ public class CHTTcpLib
 		// PGE-commmand
 		if ( HT_DeviceLib_IfSupportCommand_PGE ( DevIdx ) )
 		{
-			length=SendAndWaitOnAnswer("PGER",4,(byte)0, (int)Timeout.STD );
+			length=SendAndWaitOnAnswer("PGER",4,0, (int)Timeout.STD );
 			if(length > 0)
 			{
 				fixed (byte* p = ReceiveBuffer)
@@ -2775,7 +2775,7 @@ public class CHTTcpLib
 			}
 		}
 		// PGR-commmand
-		length=SendAndWaitOnAnswer("PGR",3,(byte)0, (int)Timeout.STD );
+		length=SendAndWaitOnAnswer("PGR",3,0, (int)Timeout.STD );
 		if(length > 0)
 		{
 			fixed (byte* p = ReceiveBuffer)
@@ -2786,7 +2786,7 @@ public class CHTTcpLib
 		// PGXR-commmand ( Report Device Parameter )
 		if ( HT_DeviceLib_IfSupportCommand_PGX ( DevIdx ) )
 		{
-			length=SendAndWaitOnAnswer("PGXR",4,(byte)0, (int)Timeout.STD );
+			length=SendAndWaitOnAnswer("PGXR",4,0, (int)Timeout.STD );
 			if(length > 0)
 			{
 				fixed (byte* p = ReceiveBuffer)
