@@ -2941,8 +2941,8 @@ public class CHTTcpLib
     	{
 				buffer[6] = (byte)'T';
 				buffer[7] = hour;
-				buffer[8] = (byte)minute;
-				buffer[9] = (byte)sekunde;
+				buffer[8] = minute;
+				buffer[9] = sekunde;
 				r = (int)Send(ref buffer, 10);
 				if( r != 0)
 				{
