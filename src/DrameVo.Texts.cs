@@ -389,52 +389,51 @@ public partial class DrameVo
 	/// </summary>
 	public static string LanguageTypeToString(int Type)
 	{
-        var Lang = Type;
-        if (Lang == 1) {
+        if (Type == 1) {
             return "Deutsch";
-        } else if (Lang == 2) {
+        } else if (Type == 2) {
             return "English";
-        } else if (Lang == 3) {
+        } else if (Type == 3) {
             return "Francais";
-        } else if (Lang == 4) {
+        } else if (Type == 4) {
             return "Italiano";
-        } else if (Lang == 5) {
+        } else if (Type == 5) {
             return "Espanol";
-        } else if (Lang == 6) {
+        } else if (Type == 6) {
             return "Dutch";
-        } else if (Lang == 8) {
+        } else if (Type == 8) {
             return "Norsk";
-        } else if (Lang == 7) {
+        } else if (Type == 7) {
             return "Svenska";
-        } else if (Lang == 21) {
+        } else if (Type == 21) {
             return "Suomi";
-        } else if (Lang == 14) {
+        } else if (Type == 14) {
             return "Dansk";
-        } else if (Lang == 19) {
+        } else if (Type == 19) {
             return "ČEŠTINA";
-        } else if (Lang == 15) {
+        } else if (Type == 15) {
             return "БЪЛГАРСКИ";
-        } else if (Lang == 16) {
+        } else if (Type == 16) {
             return "ROMÂNĂ";
-        } else if (Lang == 20) {
+        } else if (Type == 20) {
             return "ελληνική";
-        } else if (Lang == 17) {
+        } else if (Type == 17) {
             return "Magyar";
-        } else if (Lang == 18) {
+        } else if (Type == 18) {
             return "HRVATSKI";
-        } else if (Lang == 9) {
+        } else if (Type == 9) {
             return "Polski";
-        } else if (Lang == 10) {
+        } else if (Type == 10) {
             return "Türkçe";
-        } else if (Lang == 11) {
+        } else if (Type == 11) {
             return "РУССКИЙ";
-        } else if (Lang == 12) {
+        } else if (Type == 12) {
             return "中国话(Chinese)";
-        } else if (Lang == 13) {
+        } else if (Type == 13) {
             return "한글(Korean)";
-        } else if (Lang == 22) {
+        } else if (Type == 22) {
             return "Portuguese";
-        } else if (Lang == 99) { // TORREROProtoConst.USER_DEFINED
+        } else if (Type == 99) { // TORREROProtoConst.USER_DEFINED
             return "User defined";
         } else {
             return "";
