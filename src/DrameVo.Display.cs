@@ -311,7 +311,7 @@ using System;
 						// The byte at index 1 of the answer carries the device's status. Any
 						// nonzero value is reported as an invalid structure.
 						if (buf[1] != 0) {
-							err = unchecked((int)HT_ERR_COMMAND_NECK_STRUCT_INVALID);
+							err = unchecked((int)HT_ERR_COMMAND_STRUCT_INVALID);
 						}else {
 							err = HT_ERR_LIB_HTComLib_NO_ERROR;
 						}

@@ -15,7 +15,7 @@ public partial class DrameVo
     private const int  HT_ERR_LIB_HTComLib_NO_ERROR         = 0;
     private const uint HT_ERR_DevIdx_OUT_OF_RANGE           = 0xE0000002;
     private const uint HT_ERR_DEV_PARREQ_VALUE_TOO_SMALL    = 0xE00000B1;
-    private const uint HT_ERR_COMMAND_NECK_STRUCT_INVALID   = 0xE0000283;
+    private const uint HT_ERR_COMMAND_STRUCT_INVALID        = 0xE0000283;
     private const uint HT_ERR_LICENCE_NOT_VALID             = 0xE0000303;
     private const uint HT_ERR_NOT_POSSIBLE                  = 0xE0000304;
 
